@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+
+namespace MCFctParser
+{
+    public class ParseSource
+    {
+        public List<FktElement> McFkts;
+        private ParseHeader headers;
+
+        public event Action<string> UpdateOnForm1;
+
+        public ParseSource(ParseHeader ph)
+        { 
+            McFkts = new List<FktElement>();
+            headers = ph;
+        }
+
+        public bool Parse(string srcpath)
+        {
+            string[] files = Directory.GetFiles(srcpath, "*.cpp", SearchOption.AllDirectories);
+            int i = 1;
+            string max = files.GetLength(0).ToString();
+            foreach(string fi in files)
+            {
+                if (UpdateOnForm1 != null)
+                {
+                    UpdateOnForm1("Durchsuche Datei " + i.ToString() + " von " + max);
+                }
+                i++;
+                string[] lines = File.ReadAllLines(fi);
+                foreach(string line in lines)
+                {
+                    string outFkt = "";
+                    if (IsInParseHeader(line, ref outFkt))
+                    {
+                        int idx = IsInList(outFkt);
+                        if (idx > -1)
+                        {
+                            McFkts[idx].Count++;
+                        }
+                        else
+                        {
+                            // Wenn noch nicht in der Liste dann zufuegen
+                            FktElement fe = new FktElement(outFkt);
+                            McFkts.Add(fe);
+                        }
+                    }
+                }
+                Application.DoEvents();
+            }
+            return true;
+        }
+
+        private int IsInList(string fktname)
+        {
+            int idx = 0;
+            foreach(FktElement fk in McFkts)
+            {
+                if(fk.Name == fktname)
+                {
+                    return idx;
+                }
+                idx++;
+            }
+            return -1;
+        }
+
+        private bool IsInParseHeader(string singleline, ref string fktname)
+        {
+            // Wenn die Source Zeile leer ist, fertig ==> 
+            if (String.IsNullOrEmpty(singleline))
+            {
+                return false;
+            }
+
+            char[] trims = new char[] { '\0', '\t', '\n' };
+            foreach(string s in headers.FunctionNames)
+            {
+                string w1 = s.TrimEnd(trims);
+                string w2 = singleline.TrimStart(trims);
+                w2 = w2.TrimEnd(trims);
+                if (w2.Contains(w1))
+                {
+                    fktname = w1;
+                    return true;
+
+                }
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,66 @@
+using System.Runtime.InteropServices;
+
+namespace MegaDotNet
+{
+	public partial class CGroupLayerBits
+	{
+		/// <summary>
+		/// Bit i lives in byte i &gt;&gt; 3 at bit i % 8; a null array means no flags have been set
+		/// yet.
+		/// </summary>
+		internal byte[] m_aBits;
+		public CGroupLayerBits([MarshalAs(UnmanagedType.U1)] bool bInitialValue)
+		{
+			this.SetAll(bInitialValue);
+		}
+		public CGroupLayerBits()
+		{
+			this.m_aBits = null;
+		}
+		public void Initialize([MarshalAs(UnmanagedType.U1)] bool bInitialValue)
+		{
+			this.SetAll(bInitialValue);
+		}
+		public bool this[ushort i]{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				byte[] b = this.m_aBits;
+				// With no array every index reads as set.
+				if (b == null)
+				{
+					return true;
+				}
+				uint num = 0u;
+				// Example: index 10 reads byte 1, mask 1 << 2.
+				if ((int)(b[(int)i >> 3] & 1 << (int)(i % 8)) != 0)
+				{
+					num = 1u;
+				}
+				return num != 0u;
+			}
+			[param: MarshalAs(UnmanagedType.U1)]
+			set
+			{
+			    // The first write allocates through SetAll(false), so all other indices then read
+			    // as cleared, unlike the null state.
+			    if (this.m_aBits == null)
+				{
+					this.Initialize(false);
+				}
+				if (value)
+				{
+					byte[] aBits;
+					int num;
+					(aBits = this.m_aBits)[num = i >> 3] = (byte)((uint)aBits[num] | 1u << (int)(i % 8));
+				}
+				else
+				{
+					byte[] aBits2;
+					int num2;
+					(aBits2 = this.m_aBits)[num2 = i >> 3] = (byte)((uint)aBits2[num2] & (uint)(~(uint)(1 << (int)(i % 8))));
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace MegaDotNet
+{
+    /// <summary>
+    /// Parameterless notification for redo.
+    /// </summary>
+    public delegate void NF_Redo();
+}

@@ -1,0 +1,7 @@
+namespace MegaDotNet
+{
+    /// <summary>
+    /// Parameterless notification for undo.
+    /// </summary>
+    public delegate void NF_Undo();
+}
