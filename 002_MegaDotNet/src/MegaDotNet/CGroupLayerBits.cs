@@ -21,6 +21,20 @@ namespace MegaDotNet
 		{
 			this.SetAll(bInitialValue);
 		}
+		/// <summary>
+		/// Allocates one bit for every ushort index, all set to bValue.
+		/// </summary>
+		void SetAll([MarshalAs(UnmanagedType.U1)] bool bValue)
+		{
+			if (this.m_aBits == null)
+			{
+				this.m_aBits = new byte[(ushort.MaxValue + 1) >> 3];
+			}
+			for (int i = 0; i < this.m_aBits.Length; i++)
+			{
+				this.m_aBits[i] = bValue ? (byte)0xFF : (byte)0;
+			}
+		}
 		public bool this[ushort i]{
 			[return: MarshalAs(UnmanagedType.U1)]
 			get

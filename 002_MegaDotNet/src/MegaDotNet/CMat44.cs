@@ -1,4 +1,3 @@
-using MegaDotNet.Utils;
 using System;
 
 namespace MegaDotNet
@@ -74,7 +73,7 @@ namespace MegaDotNet
         /// <returns></returns>
         public bool IsIdentity()
         {
-            // Each element is compared with DBL.ul rather than ==, so values left by rounding can
+            // Each element is compared with Module1.NearlyEqual rather than ==, so values left by rounding can
             // still count as identity.
             int i, j;
             bool ok = true;
@@ -84,7 +83,7 @@ namespace MegaDotNet
                 for (j = 0; j < 4; j++)
                     if (i == j)
                     {
-                        if (DBL.ul(m_mat[i, j], 1.0) == false)
+                        if (Module1.NearlyEqual(m_mat[i, j], 1.0) == false)
                         {
                             ok = false;
                             break;
@@ -92,7 +91,7 @@ namespace MegaDotNet
                     }
                     else
                     {
-                        if (DBL.ul(m_mat[i, j], 0.0) == false)
+                        if (Module1.NearlyEqual(m_mat[i, j], 0.0) == false)
                         {
                             ok = false;
                             break;
@@ -377,7 +376,7 @@ namespace MegaDotNet
             for (i = 0; i < 4; i++)
             {
                 for (j = 0; j < 4; j++)
-                    if (DBL.ul(mat1.m_mat[i, j], mat2.m_mat[i, j]) == false)
+                    if (Module1.NearlyEqual(mat1.m_mat[i, j], mat2.m_mat[i, j]) == false)
                         return false;
             }
 

@@ -7,7 +7,7 @@ namespace MegaDotNet
 	/// Wraps a native material library handle together with its entry count, which every native
 	/// call also needs.
 	/// </summary>
-	public class CMaterialLib : IDisposable
+	public partial class CMaterialLib : IDisposable
 	{
 		private ulong m_material;
 		internal int m_iCnt;

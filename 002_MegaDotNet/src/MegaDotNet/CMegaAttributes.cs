@@ -5,7 +5,7 @@ namespace MegaDotNet
 	/// <summary>
 	/// Plain holder of drawing attributes: style, pen, colour, width, layer, group and id.
 	/// </summary>
-	public class CMegaAttributes
+	public partial class CMegaAttributes
 	{
 		private byte m_stl;
 		private byte m_pen;

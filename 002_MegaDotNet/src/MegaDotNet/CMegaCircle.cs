@@ -5,7 +5,7 @@ namespace MegaDotNet
 +--------------------------------------------------------------------------*/
 
 
-public class CMegaCircle : CMegaEntity
+public partial class CMegaCircle : CMegaEntity
 {
 /// <summary>
 /// Circle with center and radius; radius defaults to 0.

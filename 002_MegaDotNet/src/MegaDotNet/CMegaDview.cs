@@ -8,7 +8,7 @@ namespace MegaDotNet
 +--------------------------------------------------------------------------*/
 
 
-public class CMegaDview : CMegaEntity
+public partial class CMegaDview : CMegaEntity
 {
 /// <summary>
 /// Detail view entity; rectangle, point, layer and group members are allocated up front so callers

@@ -6,7 +6,7 @@ namespace MegaDotNet
 /// Macro-end marker; it has no geometry, only fresh attributes and a type, and reads no default
 /// attributes.
 /// </summary>
-public class CMegaEndMac : CMegaEntity
+public partial class CMegaEndMac : CMegaEntity
 {
 
 

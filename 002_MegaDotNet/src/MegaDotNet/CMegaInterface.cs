@@ -413,9 +413,9 @@ namespace MegaDotNet
 		{
 			unsafe
 			{
-				// Module1.ue returns a native buffer that must outlive the native call. It is
+				// Module1.StringToNativeChars returns a native buffer that must outlive the native call. It is
 				// released only after MegaCMD returns, so keep the delete after the call.
-				char* ptr = Module1.ue(strCommand);
+				char* ptr = Module1.StringToNativeChars(strCommand);
 				Module1.MegaCMD(ptr);
 				Module1.delete(ptr);
 			}
@@ -444,8 +444,8 @@ namespace MegaDotNet
 				char* ptr;
 				// Both strings are converted before the call and both buffers are released after
 				// it. Each ue result needs its own delete.
-				char* ptr2 = Module1.ue(str1);
-				ptr = Module1.ue(str2);
+				char* ptr2 = Module1.StringToNativeChars(str1);
+				ptr = Module1.StringToNativeChars(str2);
 				Module1.MouseHelp(ptr2, ptr, inv);
 				Module1.delete(ptr2);
 				Module1.delete(ptr);
@@ -460,7 +460,7 @@ namespace MegaDotNet
 		{
 			unsafe
 			{
-				char* ptr = Module1.ue(strCommand);
+				char* ptr = Module1.StringToNativeChars(strCommand);
 				Module1.SetFuncText(ptr);
 				Module1.delete(ptr);
 			}
@@ -631,10 +631,10 @@ namespace MegaDotNet
 			unsafe
 			{
 				char* ptr;
-				char* ptr2 = Module1.ue(strFmt);
+				char* ptr2 = Module1.StringToNativeChars(strFmt);
 				// A null output name is passed as a null pointer instead of a converted string.
 				if (!(strOut == null)){
-					ptr = Module1.ue(strOut);
+					ptr = Module1.StringToNativeChars(strOut);
 				}else{
 					ptr = null;
 				}
@@ -673,7 +673,7 @@ namespace MegaDotNet
         public unsafe ushort GetApplID(string name)
 		{
 			// The string buffer is released only after the native result has been stored.
-			char* ptr = Module1.ue(name);
+			char* ptr = Module1.StringToNativeChars(name);
 			ushort _ret_val_=Module1.GetApplID(ptr);
 			Module1.delete(ptr);
 			return _ret_val_;
@@ -688,7 +688,7 @@ namespace MegaDotNet
         /// <returns>Error-code -1 = Can't save. 1 = Success.</returns>
         public unsafe int SaveCurrentFile(string fname, SaveCurrentFlags flags)
 		{
-			char* ptr = Module1.ue(fname);
+			char* ptr = Module1.StringToNativeChars(fname);
 			int _ret_val_=Module1.SaveCurrentFile(ptr, (System.UInt32)flags);
 			Module1.delete(ptr);
 			return _ret_val_;
@@ -722,8 +722,8 @@ namespace MegaDotNet
         /// </summary>
         public void DrawInvID(uint id, short stl, Color rgb, short wid)
 		{
-			// Module1.uj converts the Color into the native colour value before it is passed on.
-			Module1.DrawInvID(id, stl, (int)Module1.uj(rgb), wid);
+			// Module1.ColorToNative converts the Color into the native colour value before it is passed on.
+			Module1.DrawInvID(id, stl, (int)Module1.ColorToNative(rgb), wid);
 		}
         /// <summary>
         /// checks whether the active mode is Mod2D.
@@ -816,7 +816,7 @@ namespace MegaDotNet
         /// <returns>identified color</returns>
         public byte RGBtoMCcol(Color RGB)
 		{
-			return (byte)Module1.RGBtoMCcol(Module1.uj(RGB));
+			return (byte)Module1.RGBtoMCcol(Module1.ColorToNative(RGB));
 		}
         /// <summary>
         /// sets the current snap mode to <paramref name="mod"/> and returns the old mode.
@@ -837,7 +837,7 @@ namespace MegaDotNet
         /// <returns>true if successful</returns>
     	public unsafe bool SetCurrentFile(string fname)
 		{
-			char* ptr = Module1.ue(fname);
+			char* ptr = Module1.StringToNativeChars(fname);
 			int _ret_val_;
 			// The buffer is released after the result is evaluated, on both the success and
 			// failure paths.
@@ -899,7 +899,7 @@ namespace MegaDotNet
         /// <returns>id of (new) macro Entity</returns>
         public unsafe uint ExChangeMacro(uint id, ExchangeMacroFlags flags, string fname)
 		{
-			char* ptr = Module1.ue(fname);
+			char* ptr = Module1.StringToNativeChars(fname);
 			uint _ret_val_=Module1.ExChangeMacro(id, (System.UInt32)flags, ptr);
 			Module1.delete(ptr);
 			return _ret_val_;
@@ -917,7 +917,7 @@ namespace MegaDotNet
         public unsafe ushort MakeApplID(string name)
 		{
 			ushort _ret_val_;
-			char* ptr = Module1.ue(name);
+			char* ptr = Module1.StringToNativeChars(name);
 			_ret_val_=Module1.MakeApplID(ptr);
 			Module1.delete(ptr);
 			// The new ApplID is also stored on the loaded DLL object, so m_dll must be set before
@@ -1026,7 +1026,7 @@ namespace MegaDotNet
         /// </summary>
         public unsafe void ObjToIGS(string fname)
 		{
-			char* ptr = Module1.ue(fname);
+			char* ptr = Module1.StringToNativeChars(fname);
 			Module1.ObjToIGS(ptr);
 			Module1.delete(ptr);
 		}
@@ -1255,7 +1255,7 @@ namespace MegaDotNet
         /// <returns>True if succeeded.</returns>
  		public unsafe bool SetWorkingSheet(string name)
 		{
-			char* ptr = Module1.ue(name);
+			char* ptr = Module1.StringToNativeChars(name);
 			int _ret_val_;
 			if (Module1.SetWorkingSheet(ptr) == 0)
 				{_ret_val_=0;}
@@ -1350,7 +1350,7 @@ namespace MegaDotNet
         /// <returns>True if succeeded.</returns>
         public unsafe bool SetWorkingSheetFlags(string name, WorkSheetFlags flags)
 		{
-			char* ptr = Module1.ue(name);
+			char* ptr = Module1.StringToNativeChars(name);
 			// The result is read before the buffer is released, so the native call never sees a
 			// freed pointer.
 			int _ret_val_;
@@ -1367,7 +1367,7 @@ namespace MegaDotNet
         /// <returns>True if succeeded.</returns>
         public unsafe bool SetWorkingViewFlags(string name, WorkViewFlags flags)
 		{
-			char* ptr = Module1.ue(name);
+			char* ptr = Module1.StringToNativeChars(name);
 			int _ret_val_;
 			if (Module1.SetWorkingViewFlags(ptr, (int)flags) == 0)
 				{_ret_val_=0;}
@@ -1382,7 +1382,7 @@ namespace MegaDotNet
         /// <returns>True if succeeded.</returns>
         public unsafe bool RemoveWorkingSheet(string name)
 		{
-			char* ptr = Module1.ue(name);
+			char* ptr = Module1.StringToNativeChars(name);
 			int _ret_val_;
 			if (Module1.RemoveWorkingSheet(ptr) == 0)
 				{_ret_val_=0;}

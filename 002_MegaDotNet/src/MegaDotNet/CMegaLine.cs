@@ -3,7 +3,7 @@ namespace MegaDotNet
 /// <summary>
 /// Line segment; both endpoints are always allocated, never null after construction.
 /// </summary>
-public class CMegaLine : CMegaEntity
+public partial class CMegaLine : CMegaEntity
 {
 private CPoint2D m_pntStart;
 private CPoint2D m_pntEnd;

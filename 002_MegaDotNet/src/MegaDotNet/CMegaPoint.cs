@@ -5,7 +5,7 @@ namespace MegaDotNet
 +--------------------------------------------------------------------------*/
 
 
-public class CMegaPoint : CMegaEntity
+public partial class CMegaPoint : CMegaEntity
 {
 private CPoint2D m_pnt;
 private CPointSymbol m_sym;

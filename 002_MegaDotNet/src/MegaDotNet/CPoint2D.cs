@@ -1,4 +1,3 @@
-using MegaDotNet.Utils;
 using System;
 using System.Drawing;
 using System.Globalization;
@@ -84,8 +83,8 @@ namespace MegaDotNet
                 return true;
             }
 
-            // Coordinates are compared with DBL.ul instead of exact ==.
-            return DBL.ul(pnt1.m_x, pnt2.m_x) && DBL.ul(pnt1.m_y, pnt2.m_y);
+            // Coordinates are compared with Module1.NearlyEqual instead of exact ==.
+            return Module1.NearlyEqual(pnt1.m_x, pnt2.m_x) && Module1.NearlyEqual(pnt1.m_y, pnt2.m_y);
         }
 
         /// <summary>
@@ -165,7 +164,7 @@ namespace MegaDotNet
 
         public override string ToString()
         {
-            return DBL.d2s(this.m_x) + ", " + DBL.d2s(this.m_y);
+            return Module1.FormatDouble(this.m_x) + ", " + Module1.FormatDouble(this.m_y);
         }
 
         public static CPoint2D Parse(string str)

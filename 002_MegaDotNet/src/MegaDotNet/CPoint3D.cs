@@ -98,8 +98,8 @@ namespace MegaDotNet
 			{
 				return true;
 			}
-			// Compares each coordinate through Module1.ul rather than with exact ==.
-			return Module1.ul(pnt1.m_x, pnt2.m_x) && Module1.ul(pnt1.m_y, pnt2.m_y) && Module1.ul(pnt1.m_z, pnt2.m_z);
+			// Compares each coordinate through Module1.NearlyEqual rather than with exact ==.
+			return Module1.NearlyEqual(pnt1.m_x, pnt2.m_x) && Module1.NearlyEqual(pnt1.m_y, pnt2.m_y) && Module1.NearlyEqual(pnt1.m_z, pnt2.m_z);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static bool operator !=(CPoint3D pnt1, CPoint3D pnt2)
@@ -199,7 +199,7 @@ namespace MegaDotNet
 			double m_z = this.m_z;
 			double m_y = this.m_y;
 			double m_x = this.m_x;
-			return Module1.un(m_x) + ", " + Module1.un(m_y) + ", " + Module1.un(m_z);
+			return Module1.FormatDouble(m_x) + ", " + Module1.FormatDouble(m_y) + ", " + Module1.FormatDouble(m_z);
 		}
 		/// <summary>
 		/// Needs at least three tokens split on space or comma and uses invariant culture; fewer

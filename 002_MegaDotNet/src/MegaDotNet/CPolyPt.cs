@@ -1,4 +1,3 @@
-using MegaDotNet.Utils;
 
 namespace MegaDotNet
 {
@@ -41,7 +40,7 @@ namespace MegaDotNet
 
         public override string ToString()
         {
-            return DBL.d2s(this.m_mpd) + ", " + this.m_pnt.ToString();
+            return Module1.FormatDouble(this.m_mpd) + ", " + this.m_pnt.ToString();
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using MegaDotNet.Utils;
 using System;
 
 namespace MegaDotNet
@@ -49,7 +48,7 @@ namespace MegaDotNet
                 return true;
             }
 
-            return DBL.ul(vec1.m_x, vec2.m_x) && DBL.ul(vec1.m_y, vec2.m_y);
+            return Module1.NearlyEqual(vec1.m_x, vec2.m_x) && Module1.NearlyEqual(vec1.m_y, vec2.m_y);
         }
 
         /// <summary>
@@ -138,7 +137,7 @@ namespace MegaDotNet
 
         public override string ToString()
         {
-            return DBL.d2s(this.m_x) + ", " + DBL.d2s(this.m_y);
+            return Module1.FormatDouble(this.m_x) + ", " + Module1.FormatDouble(this.m_y);
         }
 
         public static CVector2D Parse(String str) 

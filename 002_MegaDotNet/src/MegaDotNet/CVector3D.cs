@@ -124,8 +124,8 @@ namespace MegaDotNet
 			{
 				return true;
 			}
-			// Equality per component goes through Module1.ul rather than exact ==.
-			return Module1.ul(vec1.m_x, vec2.m_x) && Module1.ul(vec1.m_y, vec2.m_y) && Module1.ul(vec1.m_z, vec2.m_z);
+			// Equality per component goes through Module1.NearlyEqual rather than exact ==.
+			return Module1.NearlyEqual(vec1.m_x, vec2.m_x) && Module1.NearlyEqual(vec1.m_y, vec2.m_y) && Module1.NearlyEqual(vec1.m_z, vec2.m_z);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static bool operator !=(CVector3D vec1, CVector3D vec2)
@@ -184,7 +184,7 @@ namespace MegaDotNet
 			double m_z = this.m_z;
 			double m_y = this.m_y;
 			double m_x = this.m_x;
-			return Module1.un(m_x) + ", " + Module1.un(m_y) + ", " + Module1.un(m_z);
+			return Module1.FormatDouble(m_x) + ", " + Module1.FormatDouble(m_y) + ", " + Module1.FormatDouble(m_z);
 		}
 		/// <summary>
 		/// Follows the CPoint3D.Parse rules and throws on bad input.

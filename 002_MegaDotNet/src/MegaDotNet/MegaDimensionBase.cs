@@ -7,7 +7,7 @@ namespace MegaDotNet
 /// Base for all dimension kinds; the entity type stays unset here and each derived constructor
 /// supplies it through Initialize.
 /// </summary>
-public class CMegaDimensionBase : CMegaEntity
+public partial class CMegaDimensionBase : CMegaEntity
 {
 private CTxtVal m_val;
 private CTxtFnt m_fnt;

@@ -89,7 +89,7 @@ namespace MegaDotNet
 		}
 	}
 
-	public class CMegaMacro : CMegaEntity
+	public partial class CMegaMacro : CMegaEntity
 	{
 		private string m_name;
 		private string[] m_info;
@@ -189,7 +189,7 @@ namespace MegaDotNet
 		}
 	}
 
-	public class CMegaMidLine : CMegaEntity
+	public partial class CMegaMidLine : CMegaEntity
 	{
 		private CPoint2D m_mpt;
 		private double m_cLen;
@@ -308,7 +308,7 @@ namespace MegaDotNet
 		}
 	}
 
-	public class CMegaPolygon : CMegaEntity
+	public partial class CMegaPolygon : CMegaEntity
 	{
 		private CPoint2D[] m_pnt;
 
@@ -513,7 +513,7 @@ namespace MegaDotNet
 		}
 	}
 
-	public class CMegaRtfText : CMegaEntity
+	public partial class CMegaRtfText : CMegaEntity
 	{
 		private CPoint2D m_topLeft;
 		private CVector2D m_topline;
@@ -646,7 +646,7 @@ namespace MegaDotNet
 		}
 	}
 
-	internal class CMegaShowObj : CMegaEntity
+	internal partial class CMegaShowObj : CMegaEntity
 	{
 		private string m_fname;
 		private double[,] m_tmat;

@@ -8,7 +8,7 @@ namespace MegaDotNet
 +--------------------------------------------------------------------------*/
 
 
-public class CMegaEllipse : CMegaEntity
+public partial class CMegaEllipse : CMegaEntity
 {
 /// <summary>
 /// Ellipse given by its center, two radii and a rotation angle.
@@ -133,7 +133,7 @@ private void PseudoConstructor()
 /// This class encapsulates an ellipse arc. 
 /// </summary>
 +*/
-public class CMegaEllipseArc : CMegaEntity
+public partial class CMegaEllipseArc : CMegaEntity
 {
 /// <summary>
 /// Ellipse arc: an ellipse plus start angle a1 and end angle a2.

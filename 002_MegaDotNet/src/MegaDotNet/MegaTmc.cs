@@ -6,7 +6,7 @@ namespace MegaDotNet
 +--------------------------------------------------------------------------*/
 
 
-public class CMegaTextBase : CMegaEntity
+public partial class CMegaTextBase : CMegaEntity
 {
 /// <summary>
 /// Text base with value, font and start point allocated; it creates no attributes itself.
