@@ -80,22 +80,31 @@ internal partial class Module1
 	public unsafe static extern void* EncodePointer(void* Ptr);
 
 	/// <summary>
+	/// The native library that exports the host functions below.
+	/// </summary>
+	internal const string HostLibrary = "cadhost";
+
+	/// <summary>
 	/// The externs from here on bind straight to functions the host exports. Pointer arguments
 	/// point at native structures whose layout must match the host's. Most int and short results
 	/// are status codes that the callers check.
 	/// </summary>
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern _edta* GetVarPtr();
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern ushort GetEntity(uint p0, _entity* p1, _edta* p2, ushort p3, _mat44* p4);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void savecount();
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern short GetEntPtr(_EntPtr* p0, _entity* p1, _edta* p2, ushort p3, _mat44* p4);
@@ -120,1022 +129,1277 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern sbyte* _strdup(sbyte* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern ulong GetInterfacePtr();
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern ulong GetInterfaceIF();
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int PointsToEcs(double* p0, double* p1, double* p2, _mat44* p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void PlaneToEcs(double* p0, double* p1, double* p2, _mat44* p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void MatSolve(_mat44* p0, _mat44* p1, _mat44* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void MatSuperpos(_mat44* p0, _mat44* p1, _mat44* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int CheckMat(_mat44* p0, int* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void Pnt3DtoPnt3D(double* p0, _mat44* p1, _mat44* p2, double* p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void Pnt2DtoPnt3D(double* p0, _mat44* p1, double* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int DoMaterialDlg(ulong p0, uint p1, uint p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void MaterialName(ulong p0, uint p1, sbyte* p2, uint p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern uint SelectMaterial(ulong p0, uint p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void FreeMatLib(ulong p0, uint p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int ReadMatLib(ulong* p0, char* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void GetDimVal(ushort p0, ushort p1, _dimension* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern ushort DeleteEntity(uint p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern short EntityLen(_entity* p0, double* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint ExChangeAttribs(uint p0, _attribs* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint ExChangeEntity(_entity* p0, _mat44* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint CreateEntity(ushort p0, _attribs* p1, void* p2, _applic* p3, _mat44* p4, uint p5);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void GetAttributes(ushort p0, _attribs* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void WantInvisible(byte p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern ushort AddPolylnPt(_polyln* p0, double* p1, double p2, double p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void EndDrawInvObj3D(_DrawInvObj* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint CreateLin3D(_lin3D* p0, _attribs* p1, _applic* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern ushort ExChangeInfo(_entinfo* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern ushort StoreInfo(_entinfo* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern ushort GetInfo(ushort p0, _entinfo* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int SetWorkingSheetDims(char* p0, uint* p1, uint* p2, uint p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int GetWorkingSheetDims(char* p0, uint* p1, uint* p2, double* p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int RemoveWorkingSheet(char* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int SetWorkingViewFlags(char* p0, int p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int SetWorkingSheetFlags(char* p0, int p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint GetWorkingViewData(uint p0, char* p1, ushort p2, _ProjPara* p3, double* p4, byte* p5, byte* p6);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint CreateWorkCutView(char* p0, char* p1, _polypt* p2, uint p3, uint p4, double* p5, byte* p6, byte* p7);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint CreateWorkingView(char* p0, _ProjPara* p1, uint p2, double* p3, byte* p4, byte* p5);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int CreateWorkingSheet(char* p0, uint* p1, int p2, byte p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int GetWorkingSheet(_name* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int SetWorkingSheet(char* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern uint DelMaterial(uint p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int MultiUnite(_Obj3D* p0, _Obj3D* p1, uint p2, uint p3, uint p4, _mat44* p5, _Obj3D* p6);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern uint BlockPartner(uint p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void BlockDetach(uint p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int BlockAttach(uint p0, uint p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern ulong GetAcisHandle(_Obj3D* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int ThickenSheet(_Obj3D* p0, double p1, _Obj3D* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint SimulationMatrix(uint p0, _mat44* p1, uint p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint InitSimulation(uint* p0, uint p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint WireToPpt(_Obj3D* p0, uint p1, _polypt* p2, _mat44* p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int OffsetBody(_Obj3D* p0, double p1, _Obj3D* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int EnableFtree(uint p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void EnableObj2D(byte p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int CopyBody(_Obj3D* p0, _Obj3D* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void SetRefinement(_RefSets* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void GetRefinement(_RefSets* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int GetSelectMode();
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void Set0Ucs();
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int GetMod2D();
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int Pnt3DToFace(uint p0, _point3D* p1, _Obj3D* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void SetMod2D(ushort p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int FaceToPpt(_Obj3D* p0, uint* p1, _polypt* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int FaceToPptSize(_Obj3D* p0, uint* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int PointsToFace(double* p0, double* p1, double* p2, _Obj3D* p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void SetAktProjPara(_ProjPara* p0, uint p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int OpenGLmodeDlg(_OpenGL* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int AdfToBody(_Adf* p0, _Obj3D* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int OffsetFace(_Obj3D* p0, double p1, _Obj3D* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int CurvIntrs(_Obj3D* p0, _Obj3D* p1, _mat44* p2, _Obj3D* p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void ObjToIGS(char* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint FindPolyLine3D(double* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int MakeSphereFace(double p0, double* p1, double* p2, _mat44* p3, _Obj3D* p4);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int MakeTorusFace(double p0, double p1, double* p2, double* p3, _mat44* p4, _Obj3D* p5);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int MakeConeFace(double p0, double p1, double p2, double p3, double* p4, _mat44* p5, _Obj3D* p6);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int MakeCylinderFace(double p0, double p1, double p2, double* p3, _mat44* p4, _Obj3D* p5);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int SkinWires(uint p0, _SkinCurv* p1, _Obj3D* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int PntNetIntp(uint p0, uint p1, _point3D* p2, _Obj3D* p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DrawInvObj3D(void* p0, short p1, int p2, short p3, ushort p4, _mat44* p5);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void BegDrawInvObj3D(_Obj3D* p0, _DrawInvObj* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void GetAktProjPara(_ProjPara* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void HiddenLineMac(_ProjPara* p0, uint p1, _Obj3D* p2, char* p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void HiddenLine(_ProjPara* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int SetOpenGLmodeID(uint* p0, uint p1, _OpenGL* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int SetOpenGLmode(uint p0, _OpenGL* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int OpenGLmodeDlgStl(_OpenGLstl* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int SetOpenGLmodeStlID(uint* p0, uint p1, _OpenGLstl* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int SetOpenGLmodeStl(uint p0, _OpenGLstl* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int GetOpenGLmodeStl(uint p0, _OpenGLstl* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int GetOpenGLmode(uint p0, _OpenGL* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int CreateSweepBody(ushort p0, _polypt* p1, _mat44* p2, ushort p3, _polypt* p4, _mat44* p5, uint p6, uint p7, _Obj3D* p8);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int CreateRotBody(ushort p0, _polypt* p1, double* p2, double* p3, uint p4, _mat44* p5, _Obj3D* p6);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int CreatePrism(ushort p0, _polypt* p1, double p2, double* p3, uint p4, _mat44* p5, _Obj3D* p6);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int PlanarFace(ushort p0, _polypt* p1, _mat44* p2, _Obj3D* p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int BodyIntersect(_Obj3D* p0, _Obj3D* p1, uint p2, uint p3, _mat44* p4, _Obj3D* p5);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int BodySubtract(_Obj3D* p0, _Obj3D* p1, uint p2, uint p3, _mat44* p4, _Obj3D* p5);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int BodyUnite(_Obj3D* p0, _Obj3D* p1, uint p2, uint p3, _mat44* p4, _Obj3D* p5);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int CreateTorus(double p0, double p1, _mat44* p2, _Obj3D* p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int CreateSphere(double p0, _mat44* p1, _Obj3D* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int CreateCone(double p0, double p1, double p2, double p3, _mat44* p4, _Obj3D* p5);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int CreateCylinder(double p0, double p1, double p2, _mat44* p3, _Obj3D* p4);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int CreateCuboid(double p0, double p1, double p2, _mat44* p3, _Obj3D* p4);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void InitObj3D(_Obj3D* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void SetUcs(_mat44* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void GetUcs(_mat44* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void SetIncPnt3D(double* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern short GetPnt3D(double* p0, short p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void GetMousePos(double* p0, _mat44* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int PDFExport(char* p0, int p1, double p2, double p3, double* p4, int* p5, int p6);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern uint SetInterfaceRelease(uint p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int DrawEntitiesInDC_OGL(_mkmacro3D* p0, uint p1, _ProjPara* p2, uint p3, HWND__* p4, HDC__* p5, tagRECT* p6, _OpenGLstl* p7);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int AttribOutInDC(_attribs* p0, uint p1, HWND__* p2, HDC__* p3, tagRECT* p4);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int DrawEntitiesInDC(_mkmacro3D* p0, uint p1, _ProjPara* p2, uint p3, HWND__* p4, HDC__* p5, tagRECT* p6);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int MegaCMDIcon(char* p0, byte* p1, int p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int MegaCMDHelp(char* p0, char* p1, char* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int WriteBmp(char* p0, _bmpinfo* p1, _OpenGLstl* p2, double* p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int HideIdSet(_IdSet* p0, ushort p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int ShowIdSet(_IdSet* p0, short p1, int p2, short p3, ushort p4);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int IdSetFind(_IdSet* p0, uint p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int IdSetRemove(_IdSet* p0, uint p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int IdSetAdd(_IdSet* p0, uint p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int IdSetDelete(_IdSet* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int IdSetCreate(_IdSet* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int GetElmRec(uint* p0, uint p1, double* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int GetBmpFileInfo(char* p0, _bmpinfo* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int GetAppData(uint p0, ushort p1, _appdata* p2, uint p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int AddAppData(uint p0, _appdata* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern ushort MakeApplIDEx(char* p0, char* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern ushort MakeApplID(char* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void StatusClear();
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void GetAppStyle(_AppStl* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint GetPartlistInfo(uint p0, char* p1, uint p2, char* p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint ExChangeMacro(uint p0, uint p1, char* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern uint FuncAvail(uint p0, uint p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int GetSavecount();
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void CreatePIX(char* p0, double* p1, short p2, short p3, uint* p4, uint p5);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint PunktInPpt(_polypt* p0, ushort p1, double* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint EntityToPpt(uint p0, uint p1, _polypt* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int DoWinEvents();
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int DoAttribBitsDlg(byte* p0, uint p1, uint p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int DoTextDlg(_text* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void CreateWMF(char* p0, double* p1, short p2, short p3, uint* p4, uint p5);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint ParaPolyPt(_polypt* p0, uint p1, _polypt* p2, uint p3, double p4, uint p5);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int IsModelSheetActive();
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int WriteSchraffurFile(_pattern* p0, char* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint CalcParametric(uint p0, double* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void GetPolyPtRefEx(uint p0, _PolyPtRefEx* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void SetPolyPtRefEx(uint p0, _PolyPtRefEx* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern short SetCurrentFile(char* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int SetSnapMode(int p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint CreateMacroIDvec(uint* p0, uint p1, char* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int GetElmZoom(uint* p0, uint p1, double* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DrawInvIDvec(uint* p0, uint p1, short p2, int p3, short p4);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int MCcoltoRGB(ushort p0, uint* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int RGBtoMCcol(uint p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int GetEnclosingArea(_polypt* p0, uint p1, uint p2, _mat44* p3, double* p4);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern uint CleanUp(uint p0, double p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int PunktInPolyLine(uint p0, double* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int GetModMultiWindw();
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void UpdateScreen(ushort p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void InvertChanged();
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern short StretchEntities(double* p0, double* p1, double* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern short SetSheetAllowed();
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint GetCurrentSheet(_layoutdta* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern short SetCurrentSheet(uint p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint CreateLayoutSheet(_layoutdta* p0, byte p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void SetTextVal(ushort p0, _text* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void GetLgBits(byte* p0, byte* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void SetVisibility(uint* p0, uint p1, uint p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern short SaveToMac(_macro* p0, double* p1, uint* p2, uint p3, uint p4);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int IsMod2D();
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void Pnt2DtoPnt2D(double* p0, _mat44* p1, _mat44* p2, double* p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void Pnt3DtoPnt2D(double* p0, _mat44* p1, double* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern short GetMacroFileInfoXY(char* p0, _rect* p1, _macinfo* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int SelectArea(_polypt* p0, uint p1, uint p2, _mat44* p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int DoHatchDlg(_pattern* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint GetLastValidIDs(uint* p0, uint p1, uint p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int InputPolyline(uint* p0, uint p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int DoColourDlg(uint* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int DoLineStyleDlg(uint* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int DoWidthDlg(uint* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int DoPenDlg(uint* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int DoGroupDlg(uint* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int DoLayerDlg(uint* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int DoAttribDlg(uint* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void DrawInvID(uint p0, short p1, int p2, short p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern uint LicenseTerms();
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int IsMacroExclusive(uint p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int GetMacroPos(uint p0, double* p1, double* p2, double* p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int SaveCurrentFile(char* p0, uint p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint FindPolyLine(double* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern short SaveToPrt(char* p0, uint* p1, uint p2, uint p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint WritePolyBmp(char* p0, _polygon* p1, byte p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern char* GetApplName(ushort p0, char* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern ushort GetApplID(char* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void GetZoom(double* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DoZoom(double* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void ResetSavecount();
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void GetPntSymbol(_symbol* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern short SetMacroInfo(_macinfo* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern short GetMacroInfo(_macinfo* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern short DeleteMacro(uint p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern short GetExpression(char* p0, double* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void GetPatternVal(_pattern* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern short PartList(char* p0, char* p1, byte p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern short ClickMacro(double* p0, _entity* p1, _edta* p2, ushort p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint CreateMacro3D(_macro* p0, _mkmacro3D* p1, uint p2, _placemac* p3, _applic* p4, uint p5);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int CutElem(_entity* p0, _entity* p1, double* p2, _point3D* p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern ushort LG_Replace(uint p0, uint p1, ushort p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint LG_ItemOp(uint p0, uint p1, uint p2, _LayGrpDta* p3, uint p4, ushort* p5);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint LG_GetInfo(uint p0, uint p1, ushort* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint LG_CreateList(char* p0, ushort* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern byte LG_GetFlags(ushort p0, ushort p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void SetAttributes(ushort p0, _attribs* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void SetIncPnt(double* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern ushort CalcPattern(ushort p0, ushort p1, _polypt* p2, double* p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void SelectInit(uint p0, uint p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern short StringInput(char* p0, char* p1, ushort p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DrawEntities(uint* p0, ushort p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern short ClickEntity(uint p0, uint p1, double* p2, double* p3, uint p4, _entity* p5, _edta* p6, ushort p7, _mat44* p8, byte p9);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void PrintDimVal(double p0, char* p1, char* p2, char* p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void SetFuncText(char* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void MouseHelp(char* p0, char* p1, ushort p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void MegaCMD(char* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern short DlgInput(ushort p0, char* p1, _dlgdta* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DrawInv3D(ushort p0, void* p1, short p2, int p3, short p4, ushort p5, _mat44* p6);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DrawInv(ushort p0, void* p1, short p2, int p3, short p4, ushort p5);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern short GetPnt(double* p0, uint* p1, short p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void EraseInv();
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int GetBodyBox(_Obj3D* p0, _mat44* p1, double* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void Para3D_Store();
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int Para3D_Set(uint p0, char* p1, char* p2, ushort p3, char* p4);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern short GetCurrentFile(char* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void InitializeInterface(ulong p0, ulong p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DelBodyAttr(_Obj3D* p0, _SubAttr* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void WriteBodyAttr(_Obj3D* p0, _SubAttr* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int BodyToAdf(_Obj3D* p0, _Adf* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int AdfSize(_Obj3D* p0, _Adf* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int PlaneNormal(_Obj3D* p0, double* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int CleanBody(_Obj3D* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int IsPlanarFace(_Obj3D* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int SplitBodies(_Obj3D* p0, _Obj3D* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int CountLumps(_Obj3D* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int CutBodyPlane(_Obj3D* p0, ushort p1, _mat44* p2, _Obj3D* p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int GetBGravVol(_Obj3D* p0, double* p1, double* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int GetBodyGrav(_Obj3D* p0, double* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int SetBodyTransform(_Obj3D* p0, _mat44* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void GetBodyTransform(_Obj3D* p0, _mat44* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int WriteBodyNameEx(_Obj3D* p0, char* p1, uint p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int ReadBodyNameEx(_Obj3D* p0, char* p1, uint p2, uint p3);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int WriteBodyName(_Obj3D* p0, char* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int ReadBodyName(_Obj3D* p0, char* p1, uint p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void FreeObj3D(_Obj3D* p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void GetTextVal(ushort p0, ushort p1, _text* p2);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DelSubAttr(uint p0, _SubAttr* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void WriteSubAttr(uint p0, _SubAttr* p1);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* _getFiberPtrId();
@@ -1145,6 +1409,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void _amsg_exit(int p0);
 
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void __security_init_cookie();

@@ -41,6 +41,21 @@ namespace MegaDotNet
 				m_dll_var = value;
 			}
 		}
+        public CMegaInterface()
+		{
+		}
+        /// <summary>
+        /// Binds the add-in to the host through the environment object its MegaInvoke constructor
+        /// is handed: registers this interface with the loaded DLL, so it gets the host's
+        /// notifications and its application ID, and hands the host handles to the host.
+        /// </summary>
+        public CMegaInterface(object environment)
+		{
+			CMegaEnvironment env = (CMegaEnvironment)environment;
+			m_dll = env.dll;
+			m_dll.m_iMega = this;
+			Module1.InitializeInterface(env.MegaCAD_IF, env.MegaCAD_ptr);
+		}
         /// <summary>
         /// LGITEM_Root returns a CLGItem object with which you get access to the root layer [1]
         /// structure.
