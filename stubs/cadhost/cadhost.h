@@ -60,6 +60,47 @@ typedef struct _Obj3D { int64_t hdl; uint32_t flags; } _Obj3D;
 
 /* ---- bodies (bodies.c) ---- */
 
+/* A body as points and faces (CAdf). AdfSize sets the counts; BodyToAdf fills the two lists the
+ * caller allocated for those counts and the body transform. */
+typedef struct _Adf {
+    uint32_t npnt;      /* points in pnt_lst */
+    uint32_t npol;      /* ints in pol_lst */
+    double *pnt_lst;    /* x, y, z per point, in the body's own coordinates */
+    int32_t *pol_lst;   /* per face: its corner count, then the 0-based point indices */
+    _mat44 ecs;         /* the body transform */
+} _Adf;
+
+/* An inverse (rubber band) drawing of a body (CDrawInvObj); ptr is the host's drawing state. */
+typedef struct _DrawInvObj {
+    int64_t ptr;
+    uint32_t i;
+    int64_t padMousePoint;
+    int16_t stl;
+    int32_t rgb;
+    int16_t wid;
+} _DrawInvObj;
+
+/* One face or edge handed to the TraverseBody callback (CTrvObjSub). gdata by type: TT_Plane
+ * normal[3], bpt[3]; TT_Line3D start[3], end[3]; TT_Ellipse centre[3], major[3], minor[3],
+ * major radius, minor radius, start angle, end angle; TT_Cone the ellipse, sine, cosine;
+ * TT_Sphere centre[3], radius; TT_Torus centre[3], normal[3], major radius, minor radius. */
+typedef struct TraverseBodyPara_t {
+    uint16_t type;      /* TraverseTypes */
+    uint16_t reserved;
+    uint32_t cnt;       /* running number of the face or edge */
+    double gdata[15];
+    uint32_t sub;       /* sub-entity handle */
+    uint8_t reserved2[20];
+} TraverseBodyPara_t;
+
+/* The callback's answer: bit 1 breaks the loop, bit 0 counts a save (CB_Return). */
+typedef int16_t (*TraverseBodyFunc)(TraverseBodyPara_t *data);
+
+#define TRV_Trans 1     /* geometry in global coordinates, else in the body's own */
+#define TRV_Edge 8      /* edges too, after the faces */
+
+EXPORT void savecount(void);                           /* cadhost.c */
+
 
 /* ---- stand-in internals shared by the source files of the stand-in ---- */
 
