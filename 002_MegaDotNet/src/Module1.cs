@@ -1384,6 +1384,17 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void FreeObj3D(_Obj3D* p0);
 
+	/// <summary>
+	/// The TraverseBody callback: one face or edge per call; the result is a CB_Return.
+	/// </summary>
+	[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+	internal unsafe delegate short TraverseBodyFunc(MegaDotNet.TraverseBodyPara_t* p0);
+
+	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern int TraverseBody(_Obj3D* p0, uint p1, TraverseBodyFunc p2);
+
 	[DllImport(HostLibrary, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]

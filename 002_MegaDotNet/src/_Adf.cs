@@ -6,14 +6,19 @@ using Microsoft.VisualC;
 
 
 /// <summary>
-/// Opaque native layout; only pointers to it cross to the host.
+/// A body as points and faces (CAdf): the two counts, the two lists the caller allocates for them
+/// and the body transform (16 doubles, see _mat44).
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 [NativeCppClass]
 [UnsafeValueType]
 [MiscellaneousBits(65)]
 [DebugInfoInPDB]
-internal struct _Adf
+internal unsafe struct _Adf
 {
-    private byte auc;
+    internal uint npnt;
+    internal uint npol;
+    internal double* pnt_lst;
+    internal int* pol_lst;
+    internal fixed double ecs[16];
 }

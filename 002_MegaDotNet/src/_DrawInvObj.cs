@@ -6,7 +6,7 @@ using Microsoft.VisualC;
 
 
 /// <summary>
-/// Opaque native layout; only pointers to it cross to the host.
+/// An inverse drawing of a body, the fields of CDrawInvObj.
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 [NativeCppClass]
@@ -15,5 +15,10 @@ using Microsoft.VisualC;
 [DebugInfoInPDB]
 internal struct _DrawInvObj
 {
-    private byte auc;
+    internal long ptr;
+    internal uint i;
+    internal long padMousePoint;
+    internal short stl;
+    internal int rgb;
+    internal short wid;
 }

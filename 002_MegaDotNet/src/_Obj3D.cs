@@ -6,14 +6,15 @@ using Microsoft.VisualC;
 
 
 /// <summary>
-/// Opaque native layout; only pointers to it cross to the host.
+/// A body handle and its flags (CMegaObj3D.bHdl, flags), packed into 12 bytes like the host's.
 /// </summary>
-[StructLayout(LayoutKind.Sequential)]
+[StructLayout(LayoutKind.Sequential, Pack = 4)]
 [NativeCppClass]
 [UnsafeValueType]
 [MiscellaneousBits(65)]
 [DebugInfoInPDB]
 internal struct _Obj3D
 {
-    private byte auc;
+    internal long hdl;
+    internal uint flags;
 }

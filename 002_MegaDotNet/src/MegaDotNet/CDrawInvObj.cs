@@ -43,6 +43,24 @@ namespace MegaDotNet
                 Free();
             }
         }
+        /// <summary>
+        /// Ends the inverse drawing in the host, once.
+        /// </summary>
+        unsafe void Free()
+        {
+            if (!m_bDisposed)
+            {
+                _DrawInvObj d;
+                d.ptr = ptr;
+                d.i = i;
+                d.padMousePoint = padMousePoint;
+                d.stl = stl;
+                d.rgb = rgb;
+                d.wid = wid;
+                Module1.EndDrawInvObj3D(&d);
+                m_bDisposed = true;
+            }
+        }
         public void Dispose()
         {
             Dispose(true);

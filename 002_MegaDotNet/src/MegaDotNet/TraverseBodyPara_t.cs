@@ -8,15 +8,20 @@ using Microsoft.VisualC;
 namespace MegaDotNet
 {
     /// <summary>
-    /// Opaque 152-byte native layout. Size must match native.
+    /// 152-byte native layout of one face or edge that TraverseBody hands its callback. Size must
+    /// match native; gdata holds the geometry by type (see cadhost.h).
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 152)]
     [MiscellaneousBits(65)]
     [NativeCppClass]
     [UnsafeValueType]
     [DebugInfoInPDB]
-    internal struct TraverseBodyPara_t
+    internal unsafe struct TraverseBodyPara_t
     {
-        private long auq;
+        internal ushort type;
+        internal ushort reserved;
+        internal uint cnt;
+        internal fixed double gdata[15];
+        internal uint sub;
     }
 }
