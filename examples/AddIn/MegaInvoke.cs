@@ -25,6 +25,29 @@ namespace AddIn
             bool was2D = mega.GetMod2D();
             mega.SetMod2D(!was2D);
             Console.WriteLine("AddIn: 2D mode {0} -> {1}", was2D, mega.GetMod2D());
+            // A parameter "body=<id>" names a body entity, e.g. a box that cadhost.exe --box put in.
+            foreach (string p in parameters.Split(' '))
+                if (p.StartsWith("body="))
+                    ShowBody(uint.Parse(p.Substring(5)));
+        }
+
+        private void ShowBody(uint id)
+        {
+            CMegaObj3D body = mega.GetEntity(id) as CMegaObj3D;
+            if (body == null)
+            {
+                Console.WriteLine("AddIn: entity {0} is no body", id);
+                return;
+            }
+            CPoint3D centre = mega.GetBodyGrav(body);
+            Console.WriteLine("AddIn: body {0} volume {1}, centre {2}, lumps {3}", id, mega.GetBodyVol(body), centre, mega.CountLumps(body));
+            // cut in two by the plane through the centre, square to Z
+            foreach (CMegaObj3D half in body.CutBodyPlane(new CMat44(centre)))
+            {
+                Console.WriteLine("AddIn: half volume {0}, centre {1}", mega.GetBodyVol(half), mega.GetBodyGrav(half));
+                half.Dispose();
+            }
+            body.Dispose();
         }
     }
 }

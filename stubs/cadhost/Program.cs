@@ -1,7 +1,8 @@
 // STAND-IN for the CAD host program: it does the host's part of starting an add-in and no more.
-// It calls Module1.MegaMain with the command line it is given, then prints the drawing that the
-// stand-in host library (libcadhost.so) holds.
+// It puts the box bodies named by --box into the drawing, calls Module1.MegaMain with the command
+// line it is given, then prints the drawing that the stand-in host library (libcadhost.so) holds.
 using System;
+using System.Globalization;
 using System.Runtime.InteropServices;
 
 namespace CadHost
@@ -14,12 +15,21 @@ namespace CadHost
         [STAThread]
         static unsafe int Main(string[] args)
         {
-            if (args.Length < 1)
+            // "--box dx,dy,dz" puts a box body into the drawing (the host's CreateCuboid) first.
+            int a = 0;
+            for (; a + 1 < args.Length && args[a] == "--box"; a += 2)
             {
-                Console.Error.WriteLine("usage: cadhost.exe \"Load <path>/AddIn.dll <namespace> [parameters]\"");
+                double[] size = Array.ConvertAll(args[a + 1].Split(','), v => double.Parse(v, CultureInfo.InvariantCulture));
+                _Obj3D body;
+                int id = Module1.CreateCuboid(size[0], size[1], size[2], null, &body);
+                Console.WriteLine("cadhost: box {0} entity {1}", args[a + 1], id);
+            }
+            if (args.Length <= a)
+            {
+                Console.Error.WriteLine("usage: cadhost.exe [--box dx,dy,dz ...] \"Load <path>/AddIn.dll <namespace> [parameters]\"");
                 return 2;
             }
-            fixed (char* command = args[0])
+            fixed (char* command = args[a])
             {
                 Module1.MegaMain(null, command);
             }
