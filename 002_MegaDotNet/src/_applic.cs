@@ -6,14 +6,18 @@ using Microsoft.VisualC;
 
 
 /// <summary>
-/// Opaque native layout; only pointers to it cross to the host.
+/// Application data of an entity (cadhost.h).
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 [NativeCppClass]
 [UnsafeValueType]
 [MiscellaneousBits(65)]
 [DebugInfoInPDB]
-internal struct _applic
+internal unsafe struct _applic
 {
-    private byte auc;
+    internal ushort id;
+    internal ushort reserved;
+    internal int flags;
+    internal uint L1;
+    internal uint L2;
 }

@@ -6,14 +6,22 @@ using Microsoft.VisualC;
 
 
 /// <summary>
-/// Opaque native layout; only pointers to it cross to the host.
+/// Entity attributes (cadhost.h); rgb is packed as Module1.ColorToNative packs it.
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 [NativeCppClass]
 [UnsafeValueType]
 [MiscellaneousBits(65)]
 [DebugInfoInPDB]
-internal struct _attribs
+internal unsafe struct _attribs
 {
-    private byte auc;
+    internal byte stl;
+    internal byte pen;
+    internal byte wid;
+    internal byte reserved;
+    internal uint rgb;
+    internal ushort lay;
+    internal ushort grp;
+    internal ushort iID;
+    internal ushort reserved2;
 }

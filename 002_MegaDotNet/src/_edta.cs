@@ -6,14 +6,14 @@ using Microsoft.VisualC;
 
 
 /// <summary>
-/// Opaque native layout; only pointers to it cross to the host.
+/// Buffer a payload is read into (cadhost.h); large enough for every kind.
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 [NativeCppClass]
 [UnsafeValueType]
 [MiscellaneousBits(65)]
 [DebugInfoInPDB]
-internal struct _edta
+internal unsafe struct _edta
 {
-    private byte auc;
+    internal fixed byte b[1024];
 }

@@ -6,14 +6,21 @@ using Microsoft.VisualC;
 
 
 /// <summary>
-/// Opaque native layout; only pointers to it cross to the host.
+/// The common part of an entity (cadhost.h): data points at its payload, ecs at its matrix
+/// (in a read, at the caller's buffers).
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 [NativeCppClass]
 [UnsafeValueType]
 [MiscellaneousBits(65)]
 [DebugInfoInPDB]
-internal struct _entity
+internal unsafe struct _entity
 {
-    private byte auc;
+    internal ushort type;
+    internal ushort reserved;
+    internal uint id;
+    internal _attribs attr;
+    internal _applic appl;
+    internal void* data;
+    internal _mat44* ecs;
 }

@@ -6,14 +6,19 @@ using Microsoft.VisualC;
 
 
 /// <summary>
-/// Opaque native layout; only pointers to it cross to the host.
+/// A 3D line (cadhost.h): start and end point.
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 [NativeCppClass]
 [UnsafeValueType]
 [MiscellaneousBits(65)]
 [DebugInfoInPDB]
-internal struct _lin3D
+internal unsafe struct _lin3D
 {
-    private byte auc;
+    internal double x1;
+    internal double y1;
+    internal double z1;
+    internal double x2;
+    internal double y2;
+    internal double z2;
 }

@@ -6,14 +6,16 @@ using Microsoft.VisualC;
 
 
 /// <summary>
-/// Opaque native layout; only pointers to it cross to the host.
+/// Payload of a macro entity (cadhost.h), 20 bytes; info points at ninfo UTF-16 strings.
 /// </summary>
-[StructLayout(LayoutKind.Sequential)]
+[StructLayout(LayoutKind.Sequential, Pack = 1)]
 [NativeCppClass]
 [UnsafeValueType]
 [MiscellaneousBits(65)]
 [DebugInfoInPDB]
-internal struct _macro
+internal unsafe struct _macro
 {
-    private byte auc;
+    internal ushort* name;
+    internal ushort* info;
+    internal uint ninfo;
 }

@@ -6,14 +6,14 @@ using Microsoft.VisualC;
 
 
 /// <summary>
-/// Opaque native layout; only pointers to it cross to the host.
+/// A 4x4 matrix (cadhost.h), row by row: rows 0-2 are the axes, row 3 the translation.
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 [NativeCppClass]
 [UnsafeValueType]
 [MiscellaneousBits(65)]
 [DebugInfoInPDB]
-internal struct _mat44
+internal unsafe struct _mat44
 {
-    private byte auc;
+    internal fixed double m[16];
 }

@@ -6,14 +6,15 @@ using Microsoft.VisualC;
 
 
 /// <summary>
-/// Opaque native layout; only pointers to it cross to the host.
+/// Payload of a spline entity (cadhost.h), 12 bytes: n points of x, y.
 /// </summary>
-[StructLayout(LayoutKind.Sequential)]
+[StructLayout(LayoutKind.Sequential, Pack = 1)]
 [NativeCppClass]
 [UnsafeValueType]
 [MiscellaneousBits(65)]
 [DebugInfoInPDB]
-internal struct _polygon
+internal unsafe struct _polygon
 {
-    private byte auc;
+    internal double* pnt;
+    internal uint n;
 }

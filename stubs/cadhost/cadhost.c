@@ -47,15 +47,22 @@ char *host_utf8(const uint16_t *s)
 }
 
 static FILE *input;
+static char *inputName; /* the CADHOST_INPUT input was opened from; another name opens that file */
 
 int host_read_line(char *buf, int len)
 {
-    if (!input) {
-        const char *name = getenv("CADHOST_INPUT");
-        input = name && *name ? fopen(name, "r") : stdin;
-        if (!input)
-            return 0;
+    const char *name = getenv("CADHOST_INPUT");
+    if (name && *name && (!inputName || strcmp(name, inputName) != 0)) {
+        if (input && input != stdin)
+            fclose(input);
+        free(inputName);
+        inputName = strdup(name);
+        input = fopen(name, "r");
+    } else if (!input && !inputName) {
+        input = stdin;
     }
+    if (!input)
+        return 0;
     if (!fgets(buf, len, input))
         return 0;
     buf[strcspn(buf, "\r\n")] = 0;
@@ -123,9 +130,8 @@ uint32_t host_add(uint16_t type, const _attribs *attr, const void *data,
     if (size < 0)
         return 0;
     ent_rec *e = idPrev ? host_find(idPrev) : NULL;
-    if (e) {
-        free(e->data);
-    } else {
+    uint8_t *oldData = e ? e->data : NULL, *oldParts = e ? e->parts : NULL;
+    if (!e) {
         if (nents == capents) {
             capents = capents ? capents * 2 : 16;
             ents = realloc(ents, capents * sizeof *ents);
@@ -145,6 +151,9 @@ uint32_t host_add(uint16_t type, const _attribs *attr, const void *data,
     e->data = calloc(1, size ? size : 1);
     if (data && size)
         memcpy(e->data, data, size);
+    host_copy_parts(e);
+    free(oldData);
+    free(oldParts);
     return e->id;
 }
 
@@ -154,6 +163,7 @@ EXPORT uint16_t DeleteEntity(uint32_t id)
     if (!e)
         return 0;
     free(e->data);
+    free(e->parts);
     memmove(e, e + 1, (size_t)(&ents[nents] - (e + 1)) * sizeof *e);
     nents--;
     return 1;
@@ -484,6 +494,9 @@ EXPORT int SaveCurrentFile(const uint16_t *fname, uint32_t flags)
         fprintf(o, " %d ", e->size);
         for (int k = 0; k < e->size; k++)
             fprintf(o, "%02x", e->data[k]);
+        fprintf(o, " %d ", e->partsSize);
+        for (int k = 0; k < e->partsSize; k++)
+            fprintf(o, "%02x", e->parts[k]);
         fputc('\n', o);
     }
     fclose(o);
@@ -527,8 +540,19 @@ EXPORT int16_t SetCurrentFile(const uint16_t *fname)
                 break;
             data[k] = (uint8_t)b;
         }
+        if (fscanf(in, "%d ", &r.partsSize) != 1 || r.partsSize < 0)
+            break;
+        r.parts = malloc(r.partsSize + 1);
+        for (int k = 0; k < r.partsSize; k++) {
+            unsigned b;
+            if (fscanf(in, "%2x", &b) != 1)
+                break;
+            r.parts[k] = (uint8_t)b;
+        }
+        host_point_parts((uint16_t)v[1], data, r.parts);
         nextId = v[0];
         host_add((uint16_t)v[1], &r.attr, data, &r.appl, &r.ecs, 0);
+        free(r.parts);
         if (v[0] > maxId)
             maxId = v[0];
     }

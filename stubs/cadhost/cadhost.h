@@ -33,7 +33,8 @@ typedef struct _applic {
 /* Bit 0x8000 of the type code is the invisible flag. */
 #define MT_ISINVISI 0x8000
 
-/* The common part of an entity; data points at its payload (in a read, at the _edta buffer). */
+/* The common part of an entity; data points at its payload (in a read, at the _edta buffer),
+ * ecs at its matrix (in a read, at the caller's _mat44; NULL when none was passed). */
 typedef struct _entity {
     uint16_t type;
     uint16_t reserved;
@@ -41,6 +42,7 @@ typedef struct _entity {
     _attribs attr;
     _applic appl;
     void *data;
+    _mat44 *ecs;
 } _entity;
 
 /* Buffer a payload is read into; large enough for every kind. */
@@ -53,6 +55,91 @@ typedef struct _Obj3D { int64_t hdl; uint32_t flags; } _Obj3D;
 #pragma pack(pop)
 
 /* ---- entity payloads and the entity functions (entities.c) ---- */
+
+/* Entity type codes the stand-in looks at. */
+#define MT_MACRO 16
+#define MT_ENDMAC 33
+
+/* Payloads are packed: each is exactly as large as host_payload_size says. Points are pairs of
+ * doubles (x, y), polygon points triples (mpd, x, y; mpd is the height of the arc from the
+ * previous point, 0 = straight, NaN = a jump). Strings are UTF-16 and NUL-terminated; a string
+ * list is nstr strings one after the other. The parts behind pointers are copied by the stand-in. */
+#pragma pack(push, 1)
+typedef struct _txtval { double w1, w2, dx, dy, sx, ld; } _txtval;
+typedef struct _txtfnt { uint16_t name[32]; uint8_t charSet, pitchAndFamily, system, attribs; } _txtfnt;
+typedef struct _text {                                  /* text line (1 string), text block */
+    _txtval val;
+    double x, y, dx1, dy1, dx2, dy2;
+    _txtfnt fnt;
+    uint16_t *str;
+    uint32_t nstr;
+    uint8_t fIns, fDrg, fFmt, fVar;
+} _text;
+typedef struct _point { double x, y, size; uint16_t pntType; uint8_t perc, fAbs; } _point;
+typedef struct _line { double x1, y1, x2, y2; } _line;
+typedef struct _circle { double xm, ym, rd; } _circle;
+typedef struct _arc { double xm, ym, rd, a1, a2; } _arc;
+typedef struct _dimension {
+    _txtval val;
+    double tx, ty, dx1, dy1, dx2, dy2, x1, y1, x2, y2, x3, y3, x4, y4;
+    double a_hig, a_wid, a_qud, a_rad, a_len, value, len2, lenc;
+    _txtfnt fnt;
+    uint32_t hlrgb, trgb;
+    uint16_t *str;
+    uint32_t nstr;
+    uint8_t hlwid, hlpen, twid, tpen, vpos, hpos, plft, prgt, xyon, reli;
+    uint8_t nins, str2, para, edit, insd, mbox, arch, fill, ncut;
+    uint8_t comm, flag, radk, brac, fase2, fase, dm, hlcut, txcut, pref, post;
+} _dimension;
+typedef struct _polygon { double *pnt; uint32_t n; } _polygon;                    /* spline */
+typedef struct _macro { uint16_t *name, *info; uint32_t ninfo; } _macro;
+typedef struct _xhatch {
+    double fac, phi, vx, vy, rec[4];
+    uint16_t *nam;
+    double *ppt;
+    uint32_t n;
+} _xhatch;
+typedef struct _ellipse { double xm, ym, ra, rb, an; } _ellipse;
+typedef struct _ellarc { double xm, ym, ra, rb, an, a1, a2; } _ellarc;
+typedef struct _polyln {
+    double a_hig, a_wid, a_qud, a_rad, rec[4];
+    double *ppt;
+    uint32_t n;
+    uint8_t fArea, fnFrame, atype, afill;
+} _polyln;
+typedef struct _bitmap { double box[6]; uint16_t flags; uint16_t fname[256]; } _bitmap;
+typedef struct _midlin { double x, y, cLen, sLen, lLen, rad, radC, phi; } _midlin;
+typedef struct _dview {
+    double rec[4], mx, my, fac;
+    double *ppt;
+    uint8_t *bits;                      /* 8192 bytes layer bits, 8192 group bits; NULL = all set */
+    uint32_t n;
+    uint8_t ktyp, noFrm, reserved[6];
+} _dview;
+typedef struct _fembed { uint16_t *oname, *fname; uint16_t flags; uint8_t reserved[268]; } _fembed;
+typedef struct _rtftext {
+    double x, y, tx, ty, lx, ly, fac1, fac2;           /* top left, top line, left side down */
+    uint8_t *data;
+    uint32_t size, flags;
+} _rtftext;
+typedef struct _shwobj {
+    double tmat[12];
+    uint16_t *fname;
+    uint8_t *ptr;
+    uint32_t *data;
+    uint32_t nptr, ndata;
+    uint16_t typ, flags;
+    uint8_t reserved[168];
+} _shwobj;
+#pragma pack(pop)
+
+/* A 3D line: start and end point. */
+typedef struct _lin3D { double x1, y1, z1, x2, y2, z2; } _lin3D;
+
+struct ent_rec;
+void host_copy_parts(struct ent_rec *e);               /* copy what e->data points to into e->parts */
+void host_point_parts(uint16_t type, uint8_t *data, uint8_t *parts); /* repoint data into parts */
+uint16_t DeleteEntity(uint32_t id);                    /* cadhost.c */
 
 
 /* ---- notification codes and blocks, material libraries (notify.c, materials.c) ---- */
@@ -72,6 +159,8 @@ typedef struct ent_rec {
     _mat44 ecs;
     uint8_t *data;  /* payload copy */
     int size;       /* payload bytes */
+    uint8_t *parts; /* copy of the variable-length parts the payload points to */
+    int partsSize;
 } ent_rec;
 
 void host_print(const char *fmt, ...);                 /* "cadhost: ..." line on stdout */

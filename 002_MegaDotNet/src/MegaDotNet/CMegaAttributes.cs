@@ -110,6 +110,15 @@ namespace MegaDotNet
 			this.m_iID = attr.m_iID;
 		}
 		/// <summary>
+		/// Reads the host's default attributes for an entity kind into this object.
+		/// </summary>
+		public unsafe void ReadDefaultAttributes(MegaType type)
+		{
+			_attribs a;
+			Module1.GetAttributes((ushort)type, &a);
+			CMegaUnmanaged.GetAttribs(&a, this);
+		}
+		/// <summary>
 		/// Gives an independent copy, so later changes to either object leave the other as it was.
 		/// </summary>
 		public CMegaAttributes Clone()
