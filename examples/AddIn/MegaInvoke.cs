@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using MegaDotNet;
 
 namespace AddIn
@@ -25,6 +26,20 @@ namespace AddIn
             bool was2D = mega.GetMod2D();
             mega.SetMod2D(!was2D);
             Console.WriteLine("AddIn: 2D mode {0} -> {1}", was2D, mega.GetMod2D());
+
+            // A line as long as the first parameter and a circle with the second as radius,
+            // created in the drawing and read back by id.
+            string[] sizes = parameters.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            double len = double.Parse(sizes[0], CultureInfo.InvariantCulture);
+            double rd = double.Parse(sizes[1], CultureInfo.InvariantCulture);
+            var line = new CMegaLine(0, 0, len, 0);
+            var circle = new CMegaCircle(0, 0, rd);
+            line.CreateEntity();
+            circle.CreateEntity();
+            var l = (CMegaLine)mega.GetEntity(line.id);
+            var c = (CMegaCircle)mega.GetEntity(circle.id);
+            Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "AddIn: line {0} from {1} to {2}, length {3:0.###}", l.id, l.pntStart, l.pntEnd, mega.EntityLen(l)));
+            Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "AddIn: circle {0} at {1}, radius {2}, length {3:0.###}", c.id, c.pntCenter, c.rd, mega.EntityLen(c)));
         }
     }
 }
