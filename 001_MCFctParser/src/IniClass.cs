@@ -69,8 +69,7 @@ namespace MCFctParser
         private string GetXmlName()
         {
             string xmlName = Application.ExecutablePath;
-            xmlName = xmlName.ToLower();
-            xmlName = xmlName.Replace(".exe", ".xml");
+            xmlName = Path.ChangeExtension(xmlName, ".xml");
             return xmlName;
         }
     }

@@ -14,8 +14,8 @@ namespace MCFctParser
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            string dllname = Application.ExecutablePath.ToLower();
-            dllname = dllname.Replace("mcfctparser.exe", "megadotnet.dll");
+            string dllname = Application.ExecutablePath;
+            dllname = Path.Combine(Path.GetDirectoryName(dllname), "MegaDotNet.dll");
             if(!File.Exists(dllname))
             {
                 MessageBox.Show(dllname + System.Environment.NewLine + " nicht gefunden.", "McFctParser");
