@@ -15,8 +15,7 @@ namespace MegaDotNet.Tests
             double* m = stackalloc double[16];
             new CMat44(new CPoint3D(x, 0, 0)).TransferToUnmanaged((_mat44*)m);
             _Obj3D o;
-            uint id = (uint)Module1.CreateCuboid(dx, dy, dz, (_mat44*)m, &o);
-            return new CMegaObj3D { bHdl = o.hdl, flags = o.flags, id = id };
+            return (CMegaObj3D)CMegaEntity.GetEntity((uint)Module1.CreateCuboid(dx, dy, dz, (_mat44*)m, &o));
         }
 
         [Fact]
