@@ -7,7 +7,7 @@ using Microsoft.VisualC;
 
 /// <summary>
 /// A body as points and faces (CAdf): the two counts, the two lists the caller allocates for them
-/// and the body transform (16 doubles, see _mat44).
+/// and the body transform.
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 [NativeCppClass]
@@ -20,5 +20,5 @@ internal unsafe struct _Adf
     internal uint npol;
     internal double* pnt_lst;
     internal int* pol_lst;
-    internal fixed double ecs[16];
+    internal _mat44 ecs;
 }

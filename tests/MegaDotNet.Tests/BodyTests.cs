@@ -12,10 +12,10 @@ namespace MegaDotNet.Tests
         // A box put into the drawing by the host's CreateCuboid at (x, 0, 0), read back as an entity.
         static unsafe CMegaObj3D Box(double dx, double dy, double dz, double x = 0)
         {
-            double* m = stackalloc double[16];
-            new CMat44(new CPoint3D(x, 0, 0)).TransferToUnmanaged((_mat44*)m);
+            _mat44 m;
+            new CMat44(new CPoint3D(x, 0, 0)).TransferToUnmanaged(&m);
             _Obj3D o;
-            return (CMegaObj3D)CMegaEntity.GetEntity((uint)Module1.CreateCuboid(dx, dy, dz, (_mat44*)m, &o));
+            return (CMegaObj3D)CMegaEntity.GetEntity((uint)Module1.CreateCuboid(dx, dy, dz, &m, &o));
         }
 
         [Fact]

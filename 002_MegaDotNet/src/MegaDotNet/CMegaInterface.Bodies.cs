@@ -15,11 +15,11 @@ namespace MegaDotNet
 				toolUnmanaged[i] = tools[i].ToUnmanaged();
 			_Obj3D blankUnmanaged = blank.ToUnmanaged();
 			_Obj3D res = default(_Obj3D);
-			double* m = stackalloc double[16];
+			_mat44 m;
 			if (ecs != null)
-				ecs.TransferToUnmanaged((_mat44*)m);
+				ecs.TransferToUnmanaged(&m);
 			Module1.MultiUnite(toolUnmanaged, &blankUnmanaged, (uint)tools.Length, (uint)(del_t ? 1 : 0),
-				(uint)(del_b ? 1 : 0), ecs != null ? (_mat44*)m : null, &res);
+				(uint)(del_b ? 1 : 0), ecs != null ? &m : null, &res);
 			return CMegaObj3D.FinishBooleanOperation(&res, toolUnmanaged, &blankUnmanaged, tools, blank, del_t, del_b);
 		}
     }

@@ -77,10 +77,10 @@ namespace MegaDotNet
         public unsafe CMat44 GetBodyTransform()
         {
             _Obj3D o = ToUnmanaged();
-            double* m = stackalloc double[16];
-            Module1.GetBodyTransform(&o, (_mat44*)m);
+            _mat44 m;
+            Module1.GetBodyTransform(&o, &m);
             CMat44 ecs = new CMat44();
-            ecs.TransferFromUnmanaged(m);
+            ecs.TransferFromUnmanaged(&m);
             return ecs;
         }
 
@@ -88,9 +88,9 @@ namespace MegaDotNet
         public unsafe bool SetBodyTransform(CMat44 ecs)
         {
             _Obj3D o = ToUnmanaged();
-            double* m = stackalloc double[16];
-            ecs.TransferToUnmanaged((_mat44*)m);
-            return Module1.SetBodyTransform(&o, (_mat44*)m) != 0;
+            _mat44 m;
+            ecs.TransferToUnmanaged(&m);
+            return Module1.SetBodyTransform(&o, &m) != 0;
         }
 
         /// <summary>
@@ -101,9 +101,9 @@ namespace MegaDotNet
         {
             _Obj3D o = ToUnmanaged();
             _Obj3D res;
-            double* m = stackalloc double[16];
-            plane.TransferToUnmanaged((_mat44*)m);
-            if (Module1.CutBodyPlane(&o, (ushort)(upper ? 1 : 0), (_mat44*)m, &res) == 0)
+            _mat44 m;
+            plane.TransferToUnmanaged(&m);
+            if (Module1.CutBodyPlane(&o, (ushort)(upper ? 1 : 0), &m, &res) == 0)
                 return null;
             return NewResult(&res);
         }
@@ -133,7 +133,7 @@ namespace MegaDotNet
             res.pnt_lst = new CPoint3D[adf.npnt];
             for (int i = 0; i < res.pnt_lst.Length; i++)
                 res.pnt_lst[i] = new CPoint3D(pnt[i * 3], pnt[i * 3 + 1], pnt[i * 3 + 2]);
-            res.ecs.TransferFromUnmanaged(adf.ecs);
+            res.ecs.TransferFromUnmanaged(&adf.ecs);
             return res;
         }
 
