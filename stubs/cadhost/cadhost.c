@@ -584,6 +584,8 @@ EXPORT int16_t PartList(const uint16_t *fmt, const uint16_t *out, uint8_t flags)
     }
     if (o)
         fclose(w);
+    else
+        fflush(w);
     free(f);
     free(o);
     return (int16_t)n;
