@@ -1,6 +1,10 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
 using MegaDotNet;
 using Xunit;
 
@@ -26,6 +30,16 @@ namespace MegaDotNet.Tests.AddInA
         {
             Parameters = parameters;
             Calls++;
+        }
+    }
+}
+
+namespace MegaDotNet.Tests.AddInWithoutMain
+{
+    public class MegaInvoke
+    {
+        public MegaInvoke(object environment)
+        {
         }
     }
 }
@@ -70,6 +84,29 @@ namespace MegaDotNet.Tests
                 Module1.MegaMain(null, p);
         }
 
+        /// <summary>
+        /// Runs an action and returns the text of the message box it shows, closing the box.
+        /// </summary>
+        public static string MessageOf(Action action)
+        {
+            string text = null;
+            int me = Thread.CurrentThread.ManagedThreadId;
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (Thread.CurrentThread.ManagedThreadId != me || box == null)
+                    return;
+                Application.Idle -= idle;
+                text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                box.Close();
+            };
+            Application.Idle += idle;
+            action();
+            Application.Idle -= idle;
+            return text;
+        }
+
         public static CMegaInterface Load(string parameters)
         {
             MegaMain(string.Format("Load \"{0}\" MegaDotNet.Tests.AddInA {1}", typeof(AddInA.MegaInvoke).Assembly.Location, parameters));
@@ -97,6 +134,20 @@ namespace MegaDotNet.Tests
             Assert.NotEqual(0, id);
             Assert.Equal(id, first.Mega.GetApplID("HostTests"));
             Assert.Equal(id, first.Mega.MakeApplID("HostTests"));
+        }
+
+        [Fact]
+        public void MegaMainReportsBadArgumentsAndAddInsItCannotStart()
+        {
+            // the test assembly under a name of its own, so no add-in loaded from it is reused
+            string dll = Path.Combine(Path.GetDirectoryName(typeof(AddInA.MegaInvoke).Assembly.Location), ".", "MegaDotNet.Tests.dll");
+            Assert.Equal("Invalid parameters, DLL-Name and namespace required", HostOutput.MessageOf(() => HostOutput.MegaMain("Load " + dll)));
+            string missing = string.Format("Loading <{0}> failed: Could not find class <MegaInvoke> in namespace <NoSuchSpace>", dll);
+            Assert.Equal(missing, HostOutput.MessageOf(() => HostOutput.MegaMain("Load " + dll + " NoSuchSpace")));
+            // a failed load is not kept, so the next call tries again
+            Assert.Equal(missing, HostOutput.MessageOf(() => HostOutput.MegaMain("Load " + dll + " NoSuchSpace")));
+            Assert.Equal(string.Format("Loading <{0}> failed: Could not find function <MegaMain> in class <MegaInvoke>", dll),
+                HostOutput.MessageOf(() => HostOutput.MegaMain("Load " + dll + " MegaDotNet.Tests.AddInWithoutMain")));
         }
 
         [Fact]

@@ -11,6 +11,7 @@ namespace MegaDotNet.Tests
 {
     // MCFctParser through Program and Form1. Application.ExecutablePath is the test host's, so the
     // settings XML lies beside it (removed before and after each test) and MegaDotNet.dll does not.
+    [Collection("host")]
     public class ParserTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "parser" + Guid.NewGuid().ToString("N"));
