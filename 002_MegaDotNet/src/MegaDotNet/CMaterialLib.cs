@@ -54,6 +54,29 @@ namespace MegaDotNet
 			this.m_material = 0uL;
 			this.m_iCnt = 0;
 		}
+		/// <summary>
+		/// Reads the library file through the host; a file the host cannot read gives a library
+		/// without materials.
+		/// </summary>
+		public unsafe static CMaterialLib ReadMatLib(string fname)
+		{
+			CMaterialLib lib = new CMaterialLib();
+			ulong material = 0uL;
+			char* ptr = Module1.StringToNativeChars(fname);
+			lib.m_iCnt = Module1.ReadMatLib(&material, ptr);
+			Module1.delete(ptr);
+			lib.material = material;
+			return lib;
+		}
+		/// <summary>
+		/// The host writes the name as 8-bit characters.
+		/// </summary>
+		public unsafe string MaterialName(uint idx)
+		{
+			sbyte* name = stackalloc sbyte[256];
+			Module1.MaterialName(this.m_material, idx, name, 256u);
+			return new string(name);
+		}
 		public uint SelectMaterial(int idx)
 		{
 			return Module1.SelectMaterial(this.m_material, (uint)idx);

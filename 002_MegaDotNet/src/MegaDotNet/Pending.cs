@@ -244,19 +244,6 @@ namespace MegaDotNet
         }
     }
 
-    public partial class CMaterialLib
-    {
-        public static CMaterialLib ReadMatLib(string fname)
-        {
-            throw new NotImplementedException("issue [D] fills this");
-        }
-
-        public string MaterialName(uint idx)
-        {
-            throw new NotImplementedException("issue [D] fills this");
-        }
-    }
-
     public partial class CDrawInvObj
     {
         void Free()
