@@ -13,6 +13,8 @@ namespace AddIn
         public MegaInvoke(object environment)
         {
             mega = new CMegaInterface(environment);
+            mega.Event_NF_Save += () => Console.WriteLine("AddIn: the drawing is about to be saved");
+            mega.Event_NF_Exit += () => Console.WriteLine("AddIn: the host is exiting");
         }
 
         public void MegaMain(string file, string parameters)

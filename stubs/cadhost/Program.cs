@@ -1,6 +1,7 @@
 // STAND-IN for the CAD host program: it does the host's part of starting an add-in and no more.
-// It calls Module1.MegaMain with the command line it is given, then prints the drawing that the
-// stand-in host library (libcadhost.so) holds.
+// It calls Module1.MegaMain with the command line it is given, then sends the notifications named
+// after it through Module1.MegaNotify (each name followed by its numbers, see notify.c) and prints
+// their answers, then prints the drawing that the stand-in host library (libcadhost.so) holds.
 using System;
 using System.Runtime.InteropServices;
 
@@ -10,6 +11,13 @@ namespace CadHost
     {
         [DllImport("cadhost")]
         static extern int cadhost_entity(int i, out uint id, out ushort type);
+
+        [DllImport("cadhost")]
+        static extern unsafe void cadhost_notify_block(int code, uint[] n, int cnt, _nfypara* para);
+
+        // in the order of the codes NFY_EXIT (1) ... NFY_SELENT (13)
+        static readonly string[] notifications = { "exit", "free", "fnew", "dialog", "load", "redo", "save",
+            "undo", "swap", "askmac", "copyent", "delent", "selent" };
 
         [STAThread]
         static unsafe int Main(string[] args)
@@ -22,6 +30,29 @@ namespace CadHost
             fixed (char* command = args[0])
             {
                 Module1.MegaMain(null, command);
+            }
+            for (int a = 1; a < args.Length;)
+            {
+                string name = args[a++];
+                int code = Array.IndexOf(notifications, name) + 1;
+                if (code == 0)
+                {
+                    Console.Error.WriteLine("cadhost: unknown notification {0}", name);
+                    return 2;
+                }
+                var n = new System.Collections.Generic.List<uint>();
+                while (a < args.Length && uint.TryParse(args[a], out uint v))
+                {
+                    n.Add(v);
+                    a++;
+                }
+                _nfypara para;
+                cadhost_notify_block(code, n.ToArray(), n.Count, &para);
+                Module1.MegaNotify(code, &para);
+                string answer = code == Module1.NFY_ASKWHOLEMAC ? " answer " + para.answer
+                    : code == Module1.NFY_COPYENT ? " copy allowed " + para.answer
+                    : code == Module1.NFY_DELENT ? " retval " + para.answer : "";
+                Console.WriteLine("cadhost: notified {0}{1}", name, answer);
             }
             for (int i = 0; cadhost_entity(i, out uint id, out ushort type) != 0; i++)
             {

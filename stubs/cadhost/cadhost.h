@@ -57,6 +57,31 @@ typedef struct _Obj3D { int64_t hdl; uint32_t flags; } _Obj3D;
 
 /* ---- notification codes and blocks, material libraries (notify.c, materials.c) ---- */
 
+/* Codes of the host's notification entry Module1.MegaNotify(code, _nfypara*). */
+enum {
+    NFY_EXIT = 1, NFY_FREE, NFY_FNEW, NFY_DIALOG, NFY_LOAD, NFY_REDO, NFY_SAVE, NFY_UNDO,
+    NFY_SWAPBUFFERS, NFY_ASKWHOLEMAC, NFY_COPYENT, NFY_DELENT, NFY_SELENT
+};
+
+/* One entity of a selection notification (COwNfy). */
+typedef struct _ownfy {
+    _applic appl;
+    uint32_t id;
+} _ownfy;
+
+/* The block of a notification; the fields a code does not name stay unused. */
+typedef struct _nfypara {
+    uint16_t applId;     /* the add-in it is for, 0 = all (copy, delete, select) */
+    uint16_t subReason;  /* NotifySubReason (copy, select) */
+    uint32_t id;         /* entity id (ask whole macro, copy, delete) */
+    _applic appl;        /* application data the host names (copy, delete) */
+    uint32_t l1, l2;     /* ask whole macro */
+    uint32_t flag;       /* dialog: displayed; swap buffers: reflection */
+    int32_t answer;      /* in and out: copy allowed, delete retval, ask whole macro TriAnswer */
+    uint32_t count;      /* select: entries in ptr */
+    _ownfy *ptr;
+} _nfypara;
+
 
 /* ---- bodies (bodies.c) ---- */
 
