@@ -71,7 +71,8 @@ internal partial class Module1
 			case NFY_COPYENT:
 			{
 				CCopyEntPara copy = new CCopyEntPara();
-				copy.m_appl = MakeApplicationData(para->applicId, para->applicFlags, para->applicL1, para->applicL2);
+				copy.m_appl = new CApplicationData();
+				CMegaUnmanaged.GetAppl(&para->appl, copy.m_appl);
 				copy.m_subReason = (NotifySubReason)para->subReason;
 				copy.m_bCopyAllowed = para->answer != 0;
 				copy.m_ent = CMegaEntity.GetEntity(para->id);
@@ -82,7 +83,8 @@ internal partial class Module1
 			case NFY_DELENT:
 			{
 				CMfyNfyPara mfy = new CMfyNfyPara();
-				mfy.appl = MakeApplicationData(para->applicId, para->applicFlags, para->applicL1, para->applicL2);
+				mfy.appl = new CApplicationData();
+				CMegaUnmanaged.GetAppl(&para->appl, mfy.appl);
 				mfy.id = para->id;
 				mfy.retval = para->answer != 0;
 				manager.Fire_Event_NF_DelEnt(mfy, para->applId);
@@ -98,7 +100,8 @@ internal partial class Module1
 				{
 					_ownfy* own = para->ptr + i;
 					COwNfy entry = new COwNfy();
-					entry.appl = MakeApplicationData(own->applicId, own->applicFlags, own->applicL1, own->applicL2);
+					entry.appl = new CApplicationData();
+					CMegaUnmanaged.GetAppl(&own->appl, entry.appl);
 					entry.id = own->id;
 					sel.m_ptr[i] = entry;
 				}
@@ -112,15 +115,5 @@ internal partial class Module1
 			MessageBox.Show(string.Format(".NET notification {0} caused an exception: {1}", code, ex.Message));
 		}
 		return 0;
-	}
-
-	private static CApplicationData MakeApplicationData(ushort id, int flags, uint l1, uint l2)
-	{
-		CApplicationData appl = new CApplicationData();
-		appl.id = id;
-		appl.flags = (AppDataFlags)flags;
-		appl.L1 = l1;
-		appl.L2 = l2;
-		return appl;
 	}
 }

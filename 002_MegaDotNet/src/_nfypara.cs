@@ -5,7 +5,7 @@ using Microsoft.VisualC;
 
 /// <summary>
 /// The block a host notification carries (cadhost.h); the fields its code does not name stay
-/// unused. appl* are the _applic the block holds; answer goes back to the host.
+/// unused; answer goes back to the host.
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 [NativeCppClass]
@@ -14,11 +14,7 @@ internal unsafe struct _nfypara
     internal ushort applId;
     internal ushort subReason;
     internal uint id;
-    internal ushort applicId;
-    internal ushort applicReserved;
-    internal int applicFlags;
-    internal uint applicL1;
-    internal uint applicL2;
+    internal _applic appl;
     internal uint l1;
     internal uint l2;
     internal uint flag;

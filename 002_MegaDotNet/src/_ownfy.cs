@@ -4,16 +4,12 @@ using Microsoft.VisualC;
 
 
 /// <summary>
-/// One entity of a selection notification (cadhost.h); appl* are the _applic it holds.
+/// One entity of a selection notification (cadhost.h).
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 [NativeCppClass]
 internal struct _ownfy
 {
-    internal ushort applicId;
-    internal ushort applicReserved;
-    internal int applicFlags;
-    internal uint applicL1;
-    internal uint applicL2;
+    internal _applic appl;
     internal uint id;
 }

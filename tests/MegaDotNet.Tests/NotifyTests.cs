@@ -8,50 +8,57 @@ namespace MegaDotNet.Tests
     {
         // The manager keys add-ins by file name, so each test add-in is loaded under its own
         // spelling of this assembly's path.
-        static unsafe CLoadedDll Load(string ns, string dots)
+        static CLoadedDll Load(string ns, string slashes)
         {
             string loc = typeof(NotifyTests).Assembly.Location;
-            string path = Path.GetDirectoryName(loc) + dots + Path.GetFileName(loc);
-            fixed (char* args = "Load " + path + " MegaDotNet.Tests." + ns)
-                Module1.MegaMain(null, args);
+            string path = Path.GetDirectoryName(loc) + slashes + Path.GetFileName(loc);
+            HostOutput.MegaMain("Load " + path + " MegaDotNet.Tests." + ns);
             return CLoadedDllManager.sm_DllManager.Find(path);
         }
 
+        // An exception inside the entry would show a message box: it fails the test instead.
         static unsafe _nfypara Notify(int code, _nfypara para)
         {
-            Module1.MegaNotify(code, &para);
+            _nfypara* block = &para;
+            Assert.Null(HostOutput.MessageOf(() => Module1.MegaNotify(code, block)));
             return para;
         }
 
         [Fact]
         public void NotificationReachesTheAddInAndItsAnswerComesBack()
         {
-            CMegaInterface mega = Load("NotifyAddIn1", "/./").m_iMega;
+            CMegaInterface mega = Load("NotifyAddIn1", "//").m_iMega;
+            var line = new CMegaLine(0, 0, 3, 4);
+            Assert.True(line.CreateEntity());
             int saved = 0;
-            CMfyNfyPara got = null;
+            CCopyEntPara got = null;
             NF_Save onSave = () => saved++;
-            NF_DelEnt onDel = p => { got = p; p.retval = true; };
+            NF_CopyEnt onCopy = p => { got = p; p.bCopyAllowed = false; };
             mega.Event_NF_Save += onSave;
-            mega.Event_NF_DelEnt += onDel;
+            mega.Event_NF_CopyEnt += onCopy;
             try
             {
                 Notify(Module1.NFY_SAVE, default);
-                _nfypara para = Notify(Module1.NFY_DELENT, new _nfypara { id = 7, applicId = 4, applicL1 = 5 });
+                var para = new _nfypara { id = line.id, subReason = 2, answer = 1 };
+                para.appl.id = 4;
+                para.appl.L1 = 5;
+                para = Notify(Module1.NFY_COPYENT, para);
                 Assert.Equal(1, saved);
-                Assert.Equal((7u, (ushort)4, 5u), (got.id, got.appl.id, got.appl.L1));
-                Assert.Equal(1, para.answer);
+                Assert.Equal((line.id, 4.0), (got.ent.id, ((CMegaLine)got.ent).pntEnd.y));
+                Assert.Equal((NotifySubReason.SNF_MovEnt, (ushort)4, 5u), (got.subReason, got.appl.id, got.appl.L1));
+                Assert.Equal(0, para.answer);
             }
             finally
             {
                 mega.Event_NF_Save -= onSave;
-                mega.Event_NF_DelEnt -= onDel;
+                mega.Event_NF_CopyEnt -= onCopy;
             }
         }
 
         [Fact]
         public unsafe void ApplicationIdOtherThanZeroReachesOnlyThatAddIn()
         {
-            CLoadedDll one = Load("NotifyAddIn1", "/./"), two = Load("NotifyAddIn2", "/././");
+            CLoadedDll one = Load("NotifyAddIn1", "//"), two = Load("NotifyAddIn2", "///");
             Assert.NotEqual(one.m_usApplID, two.m_usApplID);
             string got = "";
             NF_SelEnt onOne = p => got += "1", onTwo = p => got += $"2:{p.subReason}:{p.ptr[1].id}:{p.ptr[1].appl.L2}";
@@ -61,7 +68,8 @@ namespace MegaDotNet.Tests
             {
                 _ownfy* sel = stackalloc _ownfy[2];
                 sel[0] = new _ownfy { id = 3 };
-                sel[1] = new _ownfy { id = 8, applicL2 = 9 };
+                sel[1] = new _ownfy { id = 8 };
+                sel[1].appl.L2 = 9;
                 Notify(Module1.NFY_SELENT, new _nfypara { applId = two.m_usApplID, subReason = 2, count = 2, ptr = sel });
                 Assert.Equal("2:SNF_MovEnt:8:9", got);
                 got = "";
@@ -79,7 +87,7 @@ namespace MegaDotNet.Tests
         [Fact]
         public void AddInWithoutInterfaceIsSkipped()
         {
-            CLoadedDll none = Load("NotifyAddIn3", "/./././"), one = Load("NotifyAddIn1", "/./");
+            CLoadedDll none = Load("NotifyAddIn3", "////"), one = Load("NotifyAddIn1", "//");
             Assert.Null(none.m_iMega);
             int exits = 0;
             NF_Exit onExit = () => exits++;
