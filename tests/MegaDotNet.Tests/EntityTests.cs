@@ -16,8 +16,9 @@ namespace MegaDotNet.Tests
         public void LineIsCreatedReadBackChangedAndDeleted()
         {
             var line = new CMegaLine(1, 2, 4, 6);
-            Assert.Equal(1u, mega.CreateEntity(line, 0));
-            uint id = line.id;
+            uint id = mega.CreateEntity(line, 0);
+            Assert.NotEqual(0u, id);
+            Assert.Equal(id, line.id);
             var back = (CMegaLine)mega.GetEntity(id);
             Assert.Equal((4.0, 6.0), (back.pntEnd.x, back.pntEnd.y));
             Assert.Equal(5.0, mega.EntityLen(back), 12);

@@ -405,7 +405,7 @@ namespace MegaDotNet
         /// <returns> id of created entity </returns>
         public UInt32 CreateEntity(CMegaEntity ent, UInt32 idPrev)
         {
-            return (UInt32)(ent.CreateEntity(idPrev) ? 1 : 0);
+            return ent.CreateEntity(idPrev) ? ent.id : 0;
         }
         /// <summary>
         /// This function is used to pass a command to Mega as if it was input by the keyboard
