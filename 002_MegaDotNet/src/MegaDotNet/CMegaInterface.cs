@@ -458,7 +458,7 @@ namespace MegaDotNet
 			{
 				char* ptr;
 				// Both strings are converted before the call and both buffers are released after
-				// it. Each ue result needs its own delete.
+				// it. Each StringToNativeChars result needs its own delete.
 				char* ptr2 = Module1.StringToNativeChars(str1);
 				ptr = Module1.StringToNativeChars(str2);
 				Module1.MouseHelp(ptr2, ptr, inv);
