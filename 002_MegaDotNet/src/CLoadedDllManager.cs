@@ -207,9 +207,9 @@ internal class CLoadedDllManager
                 if (interface2 != null)
                 {
                     CMegaEntity entity = para.m_ent;
-                    // Only the add-in whose application ID equals the entity id receives this
-                    // event; a null entity reaches no add-in.
-                    if ((entity != null) && (entity.id == current.m_usApplID))
+                    // Only the add-in whose application ID equals the entity's application data
+                    // id (its owner) receives this event; a null entity reaches no add-in.
+                    if ((entity != null) && (entity.appl.id == current.m_usApplID))
                     {
                         interface2.Fire_NF_AskWholeMac(para);
                     }

@@ -56,6 +56,31 @@ namespace MegaDotNet.Tests
         }
 
         [Fact]
+        public void AskWholeMacReachesTheAddInOwningTheEntityOnly()
+        {
+            CLoadedDll one = Load("NotifyAddIn1", "//");
+            var line = new CMegaLine(0, 0, 1, 0);
+            var mac = new CMegaMacro("M");
+            mac.appl.id = one.m_usApplID;
+            Assert.True(line.CreateEntity() && mac.CreateEntity());
+            string asked = "";
+            NF_AskWholeMac onAsk = p => { asked += p.ent.id; p.iAnswer = TriAnswer.Yes; };
+            one.m_iMega.Event_NF_AskWholeMac += onAsk;
+            try
+            {
+                Assert.Equal(1, Notify(Module1.NFY_ASKWHOLEMAC, new _nfypara { id = mac.id, answer = 2 }).answer);
+                Assert.Equal(2, Notify(Module1.NFY_ASKWHOLEMAC, new _nfypara { id = line.id, answer = 2 }).answer);
+                Assert.Equal(mac.id.ToString(), asked);
+            }
+            finally
+            {
+                one.m_iMega.Event_NF_AskWholeMac -= onAsk;
+                line.Delete();
+                mac.Delete();
+            }
+        }
+
+        [Fact]
         public unsafe void ApplicationIdOtherThanZeroReachesOnlyThatAddIn()
         {
             CLoadedDll one = Load("NotifyAddIn1", "//"), two = Load("NotifyAddIn2", "///");
