@@ -117,7 +117,7 @@ internal class CLoadedDll
             // The fallback resolves the name relative to this library's folder. If that load also
             // fails, the exception escapes to LoadDll's caller, because LoadDll calls this before
             // its own try block.
-            assembly = Assembly.LoadFrom(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\" + strDll);
+            assembly = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), strDll));
         }
         return assembly;
     }

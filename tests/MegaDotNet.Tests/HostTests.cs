@@ -151,6 +151,24 @@ namespace MegaDotNet.Tests
         }
 
         [Fact]
+        public void AddInNamedWithoutFolderIsLoadedFromBesideTheLibrary()
+        {
+            string cwd = Directory.GetCurrentDirectory();
+            AddInA.MegaInvoke before = AddInA.MegaInvoke.Last;
+            Directory.SetCurrentDirectory(Path.GetTempPath());
+            try
+            {
+                Assert.Null(HostOutput.MessageOf(() => HostOutput.MegaMain("Load MegaDotNet.Tests.dll MegaDotNet.Tests.AddInA beside")));
+                Assert.Equal("beside", AddInA.MegaInvoke.Last.Parameters);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+                AddInA.MegaInvoke.Last = before;
+            }
+        }
+
+        [Fact]
         public void CommandsAndTextsReachTheHost()
         {
             CMegaInterface mega = HostOutput.Load("");
