@@ -110,6 +110,7 @@ ent_rec *host_find(uint32_t id)
     return NULL;
 }
 
+uint32_t host_new_id(void) { return nextId++; }
 int host_count(void) { return nents; }
 ent_rec *host_at(int i) { return &ents[i]; }
 

@@ -236,6 +236,7 @@ int host_payload_size(uint16_t type);                  /* payload bytes of a typ
 ent_rec *host_find(uint32_t id);
 uint32_t host_add(uint16_t type, const _attribs *attr, const void *data,
                   const _applic *appl, const _mat44 *ecs, uint32_t idPrev);
+uint32_t host_new_id(void);                            /* an id no entity had before */
 int host_count(void);
 ent_rec *host_at(int i);
 

@@ -123,9 +123,15 @@ EXPORT void GetAttributes(uint16_t type, _attribs *attr)
     attr->pen = t == 1 || t == 15 || (t >= 6 && t <= 12) ? 2 : 1;
 }
 
+/* Returns the new entity's id. With an idPrev that exists, the new entity takes idPrev's place in
+ * the drawing, idPrev is removed, and the new entity gets an id of its own. */
 EXPORT uint32_t CreateEntity(uint16_t type, _attribs *attr, void *data, _applic *appl, _mat44 *ecs, uint32_t idPrev)
 {
-    return host_add(type, attr, data, appl, ecs, idPrev);
+    ent_rec *prev = idPrev ? host_find(idPrev) : NULL;
+    uint32_t id = host_add(type, attr, data, appl, ecs, prev ? idPrev : 0);
+    if (prev && id)
+        prev->id = id = host_new_id();
+    return id;
 }
 
 /* Hands back entity e: its payload into edta, its matrix into ecs; the type code, 0 when the

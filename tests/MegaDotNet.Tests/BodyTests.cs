@@ -74,6 +74,17 @@ namespace MegaDotNet.Tests
         }
 
         [Fact]
+        public void ExChangeEntityLeavesTheNewBodyInTheDrawing()
+        {
+            CMegaObj3D body = Box(10, 10, 10);
+            uint old = body.id;
+            Assert.True(body.ExChangeEntity(body.CutBodyPlane(true, new CMat44(new CPoint3D(0, 0, 5)))));
+            Assert.Null(CMegaEntity.GetEntity(old));
+            Assert.Equal(500.0, ((CMegaObj3D)CMegaEntity.GetEntity(body.id)).GetBodyVol(), 9);
+            Assert.True(body.Delete());
+        }
+
+        [Fact]
         public void FreeObj3DFreesAnOwnedBodyOnce()
         {
             CMegaObj3D half = Box(10, 10, 10).CutBodyPlane(true, new CMat44(new CPoint3D(0, 0, 5)));
