@@ -128,7 +128,7 @@ EXPORT void GetAttributes(uint16_t type, _attribs *attr)
 EXPORT uint32_t CreateEntity(uint16_t type, _attribs *attr, void *data, _applic *appl, _mat44 *ecs, uint32_t idPrev)
 {
     ent_rec *prev = idPrev ? host_find(idPrev) : NULL;
-    uint32_t id = host_add(type, attr, data, appl, ecs, prev ? idPrev : 0);
+    uint32_t id = host_add(type, attr, data, appl, ecs, idPrev);
     if (prev && id)
         prev->id = id = host_new_id();
     return id;
