@@ -136,11 +136,13 @@ namespace MegaDotNet.Tests
         }
 
         [Fact]
-        public unsafe void TypeCodeSelectsTheClassIgnoringTheInvisibleBitAndUnknownCodesGiveNull()
+        public unsafe void TypeCodeSelectsTheClassTheInvisibleBitMarksItAndUnknownCodesGiveNull()
         {
             var data = new _line { x2 = 1 };
             var ent = new _entity { type = 0x8000 | 3, data = &data };
-            Assert.IsType<CMegaLine>(Module1.MakeManagedEntity(&ent));
+            Assert.True(Assert.IsType<CMegaLine>(Module1.MakeManagedEntity(&ent)).IsInvisible);
+            ent.type = 3;
+            Assert.False(Module1.MakeManagedEntity(&ent).IsInvisible);
             foreach (ushort code in new ushort[] { 0, 14, 17, 21, 25, 28, 34, 40 })
             {
                 ent.type = code;

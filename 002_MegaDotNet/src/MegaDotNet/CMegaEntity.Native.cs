@@ -65,12 +65,14 @@ namespace MegaDotNet
         }
 
         /// <summary>
-        /// Copies the common part of a native entity: type (without the invisible bit), id,
-        /// attributes, application data and ecs (identity when the record carries none).
+        /// Copies the common part of a native entity: type (without the invisible bit), whether it
+        /// is invisible (that bit), id, attributes, application data and ecs (identity when the
+        /// record carries none).
         /// </summary>
         internal unsafe void TransferFromUnmanaged(_entity* ent)
         {
             this.typeField = (MegaType)(ent->type & ~(int)MegaType.MT_ISINVISI);
+            this.m_bIsInvisible = (ent->type & (int)MegaType.MT_ISINVISI) != 0;
             this.idField = ent->id;
             CMegaUnmanaged.GetAttribs(&ent->attr, this.attrField);
             CMegaUnmanaged.GetAppl(&ent->appl, this.applField);

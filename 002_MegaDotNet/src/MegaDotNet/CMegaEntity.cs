@@ -13,8 +13,8 @@ namespace MegaDotNet
     public abstract partial class CMegaEntity : System.IDisposable
     {
         /// <summary>
-        /// Only the constructor writes this flag, and it writes false; the read-only IsInvisible
-        /// property reports it.
+        /// The constructor writes false; TransferFromUnmanaged sets it from the invisible bit of the
+        /// host record's type code. The read-only IsInvisible property reports it.
         /// </summary>
         internal bool m_bIsInvisible;
 
