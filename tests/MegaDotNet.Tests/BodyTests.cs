@@ -90,6 +90,7 @@ namespace MegaDotNet.Tests
             CMegaObj3D half = Box(10, 10, 10).CutBodyPlane(true, new CMat44(new CPoint3D(0, 0, 5)));
             CMegaObj3D view = new CMegaObj3D { bHdl = half.bHdl };
             view.FreeObj3D();
+            new CMegaObj3D(half).Dispose();
             Assert.Equal(500.0, half.GetBodyVol(), 9);
             mega.FreeObj3D(half);
             Assert.Equal((0.0, false), (view.GetBodyVol(), half.m_bRequiresFreeObj3D));

@@ -31,6 +31,26 @@ namespace MegaDotNet.Tests
         }
 
         [Fact]
+        public void EulerAnglesRebuildTheRotationAlsoWhenYIsPlusOrMinus90Degrees()
+        {
+            foreach (double y in new[] { 30.0, 90.0, -90.0 })
+            {
+                CMat44 m = new CMat44();
+                m.RotateAxisX(0.3); m.RotateAxisY(y * Math.PI / 180); m.RotateAxisZ(0.2);
+                CMat44 back = new CMat44();
+                back.RotateAxisX(m.GetEulerX()); back.RotateAxisY(m.GetEulerY()); back.RotateAxisZ(m.GetEulerZ());
+                Assert.Equal(m, back);
+            }
+        }
+
+        [Fact]
+        public void PlaceMacClonesBeforeItsMatricesAreAssigned()
+        {
+            CPlaceMac copy = new CPlaceMac { fac = 2 }.Clone();
+            Assert.Equal((2.0, null, null), (copy.fac, copy.mcs, copy.dcs));
+        }
+
+        [Fact]
         public void MatrixFromPlanePointsAndCheck()
         {
             CMat44 p = CMat44.FromPlane(new CVector3D(0, 2, 0), new CVector3D(-3, 1, 0), new CPoint3D(1, 2, 3));

@@ -349,12 +349,12 @@ namespace MegaDotNet
         }
 
         /// <summary>
-        /// The cast throws InvalidCastException for objects that are not CMat44. A null argument
-        /// goes through the null branch of ==.
+        /// An object that is not a CMat44 goes as null, like a null argument, through the null
+        /// branch of ==, so it is unequal.
         /// </summary>
         public override bool Equals(object mat)
         {
-            return this == (CMat44)mat;
+            return this == (mat as CMat44);
         }
 
         /// <summary>
@@ -576,11 +576,11 @@ namespace MegaDotNet
         {
             // Both branches test |m[0,2]| rounded to 5 decimals against 1. That value marks the
             // gimbal-lock case, where X and Z cannot be separated, so Z is reported as 0 and the
-            // whole twist goes into X.
+            // whole twist goes into X. m[1,1] and m[2,1] give it for Y = +90 and -90 degrees alike.
             if (Math.Round(Math.Abs(this.m_mat[0, 2]), 5) == 1.0)
             {
-                double cx = this.VectorZ.m_x;
-                double cy = this.VectorY.m_x;
+                double cx = this.VectorY.m_y;
+                double cy = -this.VectorZ.m_y;
 
                 return Math.Atan2(cy, cx);
             }

@@ -34,7 +34,7 @@ private void PseudoConstructor()
 
 /// <summary>
 /// Copy constructor: it takes the handle itself rather than a deep copy, so both objects then refer
-/// to one native body.
+/// to one native body; the source alone keeps the duty to free it.
 /// </summary>
 internal CMegaObj3D(CMegaObj3D other)
 {
@@ -45,7 +45,7 @@ try
 
 	this.bHdl=other.bHdl;
 	this.flags=other.flags;
-	this.m_bRequiresFreeObj3D=other.m_bRequiresFreeObj3D;
+	this.m_bRequiresFreeObj3D=false;
 
 	this.attr.AssignFrom(other.attr);
 	this.id=other.id;	

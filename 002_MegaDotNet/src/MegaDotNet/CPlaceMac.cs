@@ -24,8 +24,8 @@ namespace MegaDotNet
         PlaceMacFlags _flags = 0;
 
         /// <summary>
-        /// The copy goes through AssignFrom, so other and its matrices must be non-null, or it
-        /// throws a NullReferenceException.
+        /// The copy goes through AssignFrom, so other must be non-null, or it throws a
+        /// NullReferenceException; matrices not yet assigned stay null in the copy.
         /// </summary>
         public CPlaceMac(CPlaceMac other)
         {
@@ -97,8 +97,8 @@ namespace MegaDotNet
             // The point is copied and the matrices cloned, so changing the copy never changes the
             // source's geometry.
             _dpt = new CPoint3D(other._dpt);
-            _mcs = other._mcs.Clone();
-            _dcs = other._dcs.Clone();
+            _mcs = other._mcs?.Clone();
+            _dcs = other._dcs?.Clone();
             _flags = other._flags;
         }
 	   

@@ -62,8 +62,8 @@ namespace MegaDotNet
 
         public override bool Equals(object pnt)
         {
-            // Throws InvalidCastException for objects that are not CPoint2D.
-            return this == (CPoint2D)pnt;
+            // Objects that are not CPoint2D compare as null through the operator, so they are unequal.
+            return this == (pnt as CPoint2D);
         }
 
         /// <summary>
@@ -157,9 +157,9 @@ namespace MegaDotNet
 
         public override int GetHashCode()
         {
-            // The product is 0 whenever either coordinate is 0.0, so every point on an axis shares
-            // one hash code.
-            return (m_x).GetHashCode() * (m_y).GetHashCode();
+            // Equals allows a tolerance in each coordinate, so only a code that no coordinate
+            // changes is the same for all points that are equal.
+            return 0;
         }
 
         public override string ToString()

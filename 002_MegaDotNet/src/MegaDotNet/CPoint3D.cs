@@ -82,9 +82,9 @@ namespace MegaDotNet
 		[return: MarshalAs(UnmanagedType.U1)]
 		public override bool Equals(object pnt)
 		{
-			// Throws InvalidCastException when pnt is not a CPoint3D; null compares through the
-			// operator.
-			return this == (CPoint3D)pnt;
+			// An object that is not a CPoint3D compares as null through the operator, so it is
+			// unequal.
+			return this == (pnt as CPoint3D);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static bool operator ==(CPoint3D pnt1, CPoint3D pnt2)
@@ -190,9 +190,9 @@ namespace MegaDotNet
 		}
 		public override int GetHashCode()
 		{
-			// Any coordinate hashing to 0 makes the whole product 0, and equal-within-tolerance
-			// points can still hash differently.
-			return this.m_x.GetHashCode() * (this.m_y.GetHashCode() * this.m_z.GetHashCode());
+			// Equals allows a tolerance in each coordinate, so only a code that no coordinate
+			// changes is the same for all points that are equal.
+			return 0;
 		}
 		public override string ToString()
 		{

@@ -27,8 +27,8 @@ namespace MegaDotNet
 
         public override bool Equals(object vec)
         {
-            // Throws InvalidCastException for objects that are not CVector2D.
-            return this == (CVector2D)vec;
+            // Objects that are not CVector2D compare as null through the operator, so they are unequal.
+            return this == (vec as CVector2D);
         }
 
         /// <summary>

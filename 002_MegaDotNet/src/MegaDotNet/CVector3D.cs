@@ -110,8 +110,8 @@ namespace MegaDotNet
 		[return: MarshalAs(UnmanagedType.U1)]
 		public override bool Equals(object vec)
 		{
-			// Throws InvalidCastException when vec is not a CVector3D.
-			return this == (CVector3D)vec;
+			// An object that is not a CVector3D compares as null through the operator, so it is unequal.
+			return this == (vec as CVector3D);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static bool operator ==(CVector3D vec1, CVector3D vec2)
