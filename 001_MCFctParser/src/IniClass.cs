@@ -31,7 +31,7 @@ namespace MCFctParser
             {
                 try
                 {
-                    XmlReader xr = XmlReader.Create(fi);
+                    using XmlReader xr = XmlReader.Create(fi);
                     XmlSerializer xml = new XmlSerializer(typeof(IniClass));
                     ini = xml.Deserialize(xr) as IniClass;
                     xr.Close();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace MCFctParser
@@ -33,19 +34,22 @@ namespace MCFctParser
                 string[] lines = File.ReadAllLines(fi);
                 foreach(string line in lines)
                 {
-                    string outFkt = "";
-                    if (IsInParseHeader(line, ref outFkt))
+                    List<string> outFkts = new List<string>();
+                    if (IsInParseHeader(line, outFkts))
                     {
-                        int idx = IsInList(outFkt);
-                        if (idx > -1)
+                        foreach(string outFkt in outFkts)
                         {
-                            McFkts[idx].Count++;
-                        }
-                        else
-                        {
-                            // Wenn noch nicht in der Liste dann zufuegen
-                            FktElement fe = new FktElement(outFkt);
-                            McFkts.Add(fe);
+                            int idx = IsInList(outFkt);
+                            if (idx > -1)
+                            {
+                                McFkts[idx].Count++;
+                            }
+                            else
+                            {
+                                // Wenn noch nicht in der Liste dann zufuegen
+                                FktElement fe = new FktElement(outFkt);
+                                McFkts.Add(fe);
+                            }
                         }
                     }
                 }
@@ -68,7 +72,7 @@ namespace MCFctParser
             return -1;
         }
 
-        private bool IsInParseHeader(string singleline, ref string fktname)
+        private bool IsInParseHeader(string singleline, List<string> fktnames)
         {
             // Wenn die Source Zeile leer ist, fertig ==> 
             if (String.IsNullOrEmpty(singleline))
@@ -82,14 +86,16 @@ namespace MCFctParser
                 string w1 = s.TrimEnd(trims);
                 string w2 = singleline.TrimStart(trims);
                 w2 = w2.TrimEnd(trims);
-                if (w2.Contains(w1))
+                // Jeder Aufruf zaehlt, aber nur wo der Name als ganzes Wort steht
+                foreach(Match m in Regex.Matches(w2, @"\w+"))
                 {
-                    fktname = w1;
-                    return true;
-
+                    if (m.Value == w1)
+                    {
+                        fktnames.Add(w1);
+                    }
                 }
             }
-            return false;
+            return fktnames.Count > 0;
         }
     }
 }

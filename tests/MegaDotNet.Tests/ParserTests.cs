@@ -60,8 +60,9 @@ namespace MegaDotNet.Tests
         [Fact]
         public void StartListsCallCountsAndDotNetMarkers()
         {
-            Write(HeaderName(), "EXT(void) MegaCMD(char *c);\nEXT(int) HostOnly(int a);\n");
-            Write("src/x.cpp", "MegaCMD(\"a\");\nint i = HostOnly(1);\n");
+            // a name inside a longer one is no call of it, and each call on a line counts
+            Write(HeaderName(), "EXT(int) Mega(int);\nEXT(void) MegaCMD(char *c);\nEXT(int) HostOnly(int a);\n");
+            Write("src/x.cpp", "MegaCMD(\"a\"); int i = HostOnly(1);\n");
             Write("src/a/b/y.cpp", "\tMegaCMD(\"b\");\n");
             Write("src/a/z.h", "MegaCMD(\"c\");\n");
             string[] rows = null;
@@ -104,7 +105,7 @@ namespace MegaDotNet.Tests
             Assert.True(ph.Parse(Write(HeaderName(), "EXT(int) Twice(int);\n  EXT(int) Twice(long);\nint NoExt(int);\n// EXT(int) Commented(int);\n")));
             Assert.Equal(new[] { "Twice" }, ph.FunctionNames.Select(n => n.TrimEnd('\0')));
 
-            // an empty name is part of every line but the empty one
+            // an empty name stands as no whole word, so it is never counted
             ph.FunctionNames.Add("");
             Write("src/e.cpp", "\n\nTwice(1);\n\n");
             ParseSource ps = new ParseSource(ph);
