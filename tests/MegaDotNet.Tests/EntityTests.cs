@@ -34,6 +34,11 @@ namespace MegaDotNet.Tests
             Assert.True(mega.DeleteEntity(id));
             Assert.Null(mega.GetEntity(id));
             Assert.False(back.Delete());
+
+            // created again, the line gets a new id, and CreateEntity gives that id
+            uint again = mega.CreateEntity(line, 0);
+            Assert.Equal((line.id, false), (again, again == id));
+            Assert.True(mega.DeleteEntity(again));
         }
 
         [Theory]
