@@ -19,28 +19,28 @@ internal enum __enative_startup_state
 internal partial class Module1
 {
 	[FixedAddressValueType]
-	internal static int qb;
+	internal static int DomainCount;
 
 	[FixedAddressValueType]
-	internal static bool pu;
+	internal static bool InitializedPerProcess;
 
 	[FixedAddressValueType]
-	internal static bool qa;
+	internal static bool InitializedNative;
 
 	[FixedAddressValueType]
-	internal static bool qj;
+	internal static bool InitializedNativeFromCCTOR;
 
 	[FixedAddressValueType]
-	internal static bool pw;
+	internal static bool DefaultDomainEntered;
 
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* sg;
+	internal static unsafe delegate*<void>* __onexitbegin_m;
 
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* sh;
+	internal static unsafe delegate*<void>* __onexitend_m;
 
 	[FixedAddressValueType]
-	internal static ulong sf;
+	internal static ulong __exit_list_size;
 
 	internal static uint __native_dllmain_reason = uint.MaxValue;
 
@@ -51,7 +51,7 @@ internal partial class Module1
 	/// <summary>
 	/// Copies count UTF-16 units of src, the terminating null included, into dst.
 	/// </summary>
-	internal unsafe static void ud(string src, char* dst, int count)
+	internal unsafe static void CopyChars(string src, char* dst, int count)
 	{
 		for (int i = 0; i < count; i++)
 		{
@@ -63,22 +63,22 @@ internal partial class Module1
 	/// Module exit routine registered by RegisterModuleExitHandler; this module keeps no native
 	/// statics to destroy.
 	/// </summary>
-	internal static void tw()
+	internal static void ModuleExit()
 	{
 	}
 
-	internal static object abv()
+	internal static object GetLockObject()
 	{
 		ValueType handle = GetLockObjectHandle();
 		return handle == null ? null : ((GCHandle)handle).Target;
 	}
 
-	internal unsafe static void abu(object value)
+	internal unsafe static void StoreLockObject(object value)
 	{
 		LockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
 	}
 
-	internal unsafe static void abw()
+	internal unsafe static void DestroyLock()
 	{
 		ValueType handle = GetLockObjectHandle();
 		if (handle != null)
@@ -88,12 +88,12 @@ internal partial class Module1
 		LockHandle = null;
 	}
 
-	internal unsafe static void abi()
+	internal unsafe static void UninitializeInDefaultDomain()
 	{
 		UninitializeDefaultDomain(null);
 	}
 
-	internal unsafe static void abf(c.LanguageSupport* languageSupport)
+	internal unsafe static void InitializeDomain(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
 		IsDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
 		if (IsDefaultDomain)
@@ -104,18 +104,18 @@ internal partial class Module1
 		IsInitialized = 1;
 	}
 
-	internal static void aar()
+	internal static void InitializeDefaultDomain()
 	{
-		pw = true;
-		pu = true;
+		DefaultDomainEntered = true;
+		InitializedPerProcess = true;
 	}
 
-	internal static bool aan()
+	internal static bool HasPerProcess()
 	{
 		return true;
 	}
 
-	internal static bool aao()
+	internal static bool HasNative()
 	{
 		return false;
 	}
@@ -126,12 +126,12 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int _atexit_m(delegate*<void> func)
 	{
-		return AppendExit(ref sg, ref sh, sf, func);
+		return AppendExit(ref __onexitbegin_m, ref __onexitend_m, __exit_list_size, func);
 	}
 
 	internal unsafe static void _exit_callback()
 	{
-		RunExitList(ref sg, ref sh);
+		RunExitList(ref __onexitbegin_m, ref __onexitend_m);
 	}
 
 	internal unsafe static void _app_exit_callback()

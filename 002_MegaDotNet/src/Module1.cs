@@ -19,16 +19,16 @@ internal partial class Module1
 	/// keep pointers to them.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static c.Progress.State NativeProgress;
+	internal static CrtImplementationDetails.Progress.State NativeProgress;
 
 	[FixedAddressValueType]
 	internal static bool IsDefaultDomain;
 
 	[FixedAddressValueType]
-	internal static c.Progress.State VtableProgress;
+	internal static CrtImplementationDetails.Progress.State VtableProgress;
 
 	[FixedAddressValueType]
-	internal static c.Progress.State ProcessProgress;
+	internal static CrtImplementationDetails.Progress.State ProcessProgress;
 
 	[FixedAddressValueType]
 	internal static int UninitializeEntered;
@@ -37,7 +37,7 @@ internal partial class Module1
 	internal static int IsInitialized;
 
 	[FixedAddressValueType]
-	internal static c.Progress.State DomainProgress;
+	internal static CrtImplementationDetails.Progress.State DomainProgress;
 
 	[FixedAddressValueType]
 	internal static unsafe delegate*<void>* __onexitbegin_app_domain;
@@ -1447,8 +1447,8 @@ internal partial class Module1
 
 	internal unsafe static void RegisterModuleExitHandler()
 	{
-		// Registers tw to run at module exit, through _atexit_m.
-		_atexit_m(&tw);
+		// Registers ModuleExit to run at module exit, through _atexit_m.
+		_atexit_m(&ModuleExit);
 	}
 
 	internal unsafe static char* StringToNativeChars(string strIn)
@@ -1475,7 +1475,7 @@ internal partial class Module1
 			// released with delete.
 			result = (char*)@new(size);
 			// The copy length also counts the terminator, matching the allocated size.
-			ud(strIn, result, strIn.Length + 1);
+			CopyChars(strIn, result, strIn.Length + 1);
 		}
 		return result;
 	}
@@ -2001,17 +2001,17 @@ internal partial class Module1
 
 	internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
 	{
-		throw new c.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+		throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
 	}
 
 	internal static void ThrowModuleLoadException(string errorMessage)
 	{
-		throw new c.ModuleLoadException(errorMessage);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
 	}
 
 	internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
 	{
-		throw new c.ModuleLoadException(errorMessage, innerException);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
 	}
 
 	/// <summary>
@@ -2019,7 +2019,7 @@ internal partial class Module1
 	/// </summary>
 	internal static void RegisterModuleUninitializer(EventHandler handler)
 	{
-		c.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+		CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
 	}
 
 	[SecuritySafeCritical]
@@ -2036,13 +2036,13 @@ internal partial class Module1
 	{
 		// Combines the two conditions with ||. The second holds only while the native startup
 		// state is still uninitialized.
-		return aan() && !pu || aao() && !qa && __native_startup_state == __enative_startup_state.__uninitialized;
+		return HasPerProcess() && !InitializedPerProcess || HasNative() && !InitializedNative && __native_startup_state == __enative_startup_state.__uninitialized;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool NeedsUninitialization()
 	{
-		return pw;
+		return DefaultDomainEntered;
 	}
 
 	internal static void ResetIsInitialized()
@@ -2062,36 +2062,36 @@ internal partial class Module1
 
 	internal static void ResetNativeProgress()
 	{
-		NativeProgress = c.Progress.State.NotStarted;
+		NativeProgress = CrtImplementationDetails.Progress.State.NotStarted;
 	}
 
 	internal static void ResetProcessProgress()
 	{
-		ProcessProgress = c.Progress.State.NotStarted;
+		ProcessProgress = CrtImplementationDetails.Progress.State.NotStarted;
 	}
 
 	internal static void ResetDomainProgress()
 	{
-		DomainProgress = c.Progress.State.NotStarted;
+		DomainProgress = CrtImplementationDetails.Progress.State.NotStarted;
 	}
 
 	internal static void ResetVtableProgress()
 	{
-		VtableProgress = c.Progress.State.NotStarted;
+		VtableProgress = CrtImplementationDetails.Progress.State.NotStarted;
 	}
 
 	[SecurityCritical]
-	internal unsafe static void InitializeDefaultAppDomain(c.LanguageSupport* languageSupport)
+	internal unsafe static void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
-		abq((bj*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		aar();
+		SetStringRoot((StringRoot*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		InitializeDefaultDomain();
 	}
 
 	[System.Diagnostics.DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void InitializeUninitializer(c.LanguageSupport* languageSupport)
+	internal unsafe static void InitializeUninitializer(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
-		abq((bj*)languageSupport, "The C++ module failed to load during registration for the unload events.\n");
+		SetStringRoot((StringRoot*)languageSupport, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterModuleUninitializer(new EventHandler(DomainUnload));
 	}
 
@@ -2108,14 +2108,14 @@ internal partial class Module1
 		// processing and the return to the uninitialized startup state happen only when the flag
 		// is set, and the flag is then cleared so the exit runs once.
 		_exit_callback();
-		pu = false;
-		if (qj)
+		InitializedPerProcess = false;
+		if (InitializedNativeFromCCTOR)
 		{
 			_cexit();
 			__native_startup_state = __enative_startup_state.__uninitialized;
-			qj = false;
+			InitializedNativeFromCCTOR = false;
 		}
-		qa = false;
+		InitializedNative = false;
 		return 0;
 	}
 
@@ -2133,11 +2133,11 @@ internal partial class Module1
 			// The decrement happens before the app-domain exit callbacks run. The step after them
 			// runs only when this was the last count, and it stays skipped if the count is still
 			// above zero.
-			bool flag = Interlocked.Decrement(ref qb) == 0;
+			bool flag = Interlocked.Decrement(ref DomainCount) == 0;
 			UninitializeAppDomain();
 			if (flag)
 			{
-				abi();
+				UninitializeInDefaultDomain();
 			}
 		}
 	}
@@ -2145,15 +2145,15 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	[SecurityCritical]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal unsafe static void Cleanup(c.LanguageSupport* languageSupport, Exception innerException)
+	internal unsafe static void Cleanup(CrtImplementationDetails.LanguageSupport* languageSupport, Exception innerException)
 	{
 		try
 		{
-			bool flag = Interlocked.Decrement(ref qb) == 0;
+			bool flag = Interlocked.Decrement(ref DomainCount) == 0;
 			UninitializeAppDomain();
 			if (flag)
 			{
-				abi();
+				UninitializeInDefaultDomain();
 			}
 		}
 		catch (Exception nestedException)
@@ -2167,28 +2167,28 @@ internal partial class Module1
 	}
 
 	[SecurityCritical]
-	internal unsafe static c.LanguageSupport* ConstructLanguageSupport(c.LanguageSupport* languageSupport)
+	internal unsafe static CrtImplementationDetails.LanguageSupport* ConstructLanguageSupport(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
-		AllocateStringRoot((bj*)languageSupport);
+		AllocateStringRoot((StringRoot*)languageSupport);
 		return languageSupport;
 	}
 
 	[SecurityCritical]
-	internal unsafe static void DestructLanguageSupport(c.LanguageSupport* languageSupport)
+	internal unsafe static void DestructLanguageSupport(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
-		FreeStringRoot((bj*)languageSupport);
+		FreeStringRoot((StringRoot*)languageSupport);
 	}
 
 	[System.Diagnostics.DebuggerStepThrough]
 	[SecurityCritical]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal unsafe static void InitializeLanguageSupport(c.LanguageSupport* languageSupport)
+	internal unsafe static void InitializeLanguageSupport(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
 		bool flag = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			abq((bj*)languageSupport, "The C++ module failed to load.\n");
+			SetStringRoot((StringRoot*)languageSupport, "The C++ module failed to load.\n");
 			// The increment sits in a finally under a constrained region, so a thread abort cannot
 			// land between the increment and setting the flag. The flag then tells the handlers
 			// whether Cleanup has a count to undo.
@@ -2198,10 +2198,10 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref qb);
+				Interlocked.Increment(ref DomainCount);
 				flag = true;
 			}
-			abf(languageSupport);
+			InitializeDomain(languageSupport);
 		}
 		catch (Exception ex)
 		{
@@ -2209,9 +2209,9 @@ internal partial class Module1
 			{
 				Cleanup(languageSupport, ex);
 			}
-			// GetStringRoot returns the last stage message stored by abq, which becomes the text
-			// of the load exception.
-			ThrowModuleLoadException(GetStringRoot((bj*)languageSupport), ex);
+			// GetStringRoot returns the last stage message stored by SetStringRoot, which becomes the
+			// text of the load exception.
+			ThrowModuleLoadException(GetStringRoot((StringRoot*)languageSupport), ex);
 		}
 		catch
 		{
@@ -2219,7 +2219,7 @@ internal partial class Module1
 			{
 				Cleanup(languageSupport, null);
 			}
-			ThrowModuleLoadException(GetStringRoot((bj*)languageSupport), null);
+			ThrowModuleLoadException(GetStringRoot((StringRoot*)languageSupport), null);
 		}
 	}
 
@@ -2230,7 +2230,7 @@ internal partial class Module1
 	/// </summary>
 	[System.Diagnostics.DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static bj* AllocateStringRoot(bj* root)
+	internal unsafe static StringRoot* AllocateStringRoot(StringRoot* root)
 	{
 		IntPtr value = (IntPtr)GCHandle.Alloc(null);
 		*(long*)root = (long)value.ToPointer();
@@ -2239,7 +2239,7 @@ internal partial class Module1
 
 	[System.Diagnostics.DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void FreeStringRoot(bj* root)
+	internal unsafe static void FreeStringRoot(StringRoot* root)
 	{
 		// Frees the handle and zeroes the slot. The slot must not be read again until
 		// AllocateStringRoot runs.
@@ -2251,7 +2251,7 @@ internal partial class Module1
 
 	[System.Diagnostics.DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static bj* abq(bj* root, string t)
+	internal unsafe static StringRoot* SetStringRoot(StringRoot* root, string t)
 	{
 		// Sets the handle's target to the message string. The handle must already exist, from
 		// AllocateStringRoot.
@@ -2262,7 +2262,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static string GetStringRoot(bj* root)
+	internal unsafe static string GetStringRoot(StringRoot* root)
 	{
 		IntPtr value = new IntPtr(*(long*)root);
 		GCHandle gCHandle = (GCHandle)value;
@@ -2288,7 +2288,7 @@ internal partial class Module1
 	internal unsafe static void SetLockObject(object value)
 	{
 		LockHandle = null;
-		abu(value);
+		StoreLockObject(value);
 	}
 
 	[System.Diagnostics.DebuggerStepThrough]
@@ -2296,7 +2296,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsLockCreated()
 	{
-		return abv() != null;
+		return GetLockObject() != null;
 	}
 
 	/// <summary>
@@ -2324,7 +2324,7 @@ internal partial class Module1
 		LockCount--;
 		if (LockCount == 0)
 		{
-			abw();
+			DestroyLock();
 		}
 	}
 
@@ -2332,14 +2332,14 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	internal static void EnterLock()
 	{
-		Monitor.Enter(abv());
+		Monitor.Enter(GetLockObject());
 	}
 
 	[SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
 	internal static void ExitLock()
 	{
-		Monitor.Exit(abv());
+		Monitor.Exit(GetLockObject());
 	}
 
 	[System.Diagnostics.DebuggerStepThrough]
@@ -2400,9 +2400,9 @@ internal partial class Module1
 			// The start pointer is stored encoded, so it must pass through DecodePointer before
 			// use. It returns 1 only when a lock exists.
 			IntPtr intPtr = Marshal.AllocHGlobal(256);
-			sg = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-			sh = sg;
-			sf = 32uL;
+			__onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32uL;
 			result = 1;
 		}
 		return result;
@@ -2429,7 +2429,7 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	internal static ModuleHandle GetThisModuleHandle()
 	{
-		return typeof(c.ThisModule).Module.ModuleHandle;
+		return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
 	}
 
 	[System.Diagnostics.DebuggerStepThrough]

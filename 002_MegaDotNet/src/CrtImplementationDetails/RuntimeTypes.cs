@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace c
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// Stages of the module's start-up steps.

@@ -12,7 +12,7 @@ using Microsoft.VisualC;
 [DebugInfoInPDB]
 [MiscellaneousBits(65)]
 [NativeCppClass]
-internal struct bj
+internal struct StringRoot
 {
     private long avt;
 }

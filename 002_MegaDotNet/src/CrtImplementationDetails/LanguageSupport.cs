@@ -5,10 +5,10 @@ using Microsoft.VisualC;
 #pragma warning disable 0169
 
 
-namespace c
+namespace CrtImplementationDetails
 {
     /// <summary>
-    /// Opaque 8-byte native layout in namespace c. The long field fills the declared Size.
+    /// Opaque 8-byte native layout in namespace CrtImplementationDetails. The long field fills the declared Size.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
