@@ -1463,7 +1463,7 @@ internal partial class Module1
 			// Doubling any count above this limit would wrap around in ulong and give too small a
 			// buffer. Such a count is clamped to ulong.MaxValue instead, so the allocation fails
 			// rather than coming up short.
-			if (num <= 9223372036854775807uL)
+			if (num <= long.MaxValue)
 			{
 				size = num * 2;
 			}
@@ -1519,7 +1519,7 @@ internal partial class Module1
 			// Only the three low bytes are read, and Color.FromArgb with three arguments makes the
 			// result opaque. A partly transparent colour therefore comes back opaque. Example:
 			// 0x00563412 gives R=0x12, G=0x34, B=0x56.
-			result = Color.FromArgb((byte)rgb, (byte)((ushort)rgb >> 8), (byte)(rgb >> 16));
+			result = Color.FromArgb((byte)rgb, (byte)(rgb >> 8), (byte)(rgb >> 16));
 		}
 		return result;
 	}
@@ -1542,11 +1542,10 @@ internal partial class Module1
 
 	internal static string FormatDouble(double val)
 	{
-		double value = val;
 		// The invariant culture always writes a '.' decimal point, whatever the host's locale.
 		// There is at least one decimal and at most five. Examples: 3 gives "3.0" and 1.234567
 		// gives "1.23457".
-		return value.ToString("0.0####", CultureInfo.InvariantCulture);
+		return val.ToString("0.0####", CultureInfo.InvariantCulture);
 	}
 
 	/// <summary>
@@ -1656,7 +1655,7 @@ internal partial class Module1
 		string[] array = new string[matchCollection.Count];
 		for (int i = 0; i < matchCollection.Count; i++)
 		{
-			array[i] = matchCollection[i].Value.ToString();
+			array[i] = matchCollection[i].Value;
 		}
 		return array;
 	}
@@ -1670,31 +1669,31 @@ internal partial class Module1
 		if (array.Length >= 2)
 		{
 			result = true;
-			int num2 = 0;
+			int dllIndex = 0;
 			// The keyword check ignores case. Without a keyword, strCommand is left as the caller
 			// passed it, and the DLL is taken from the first token.
 			if (array[0].Equals("Load", StringComparison.InvariantCultureIgnoreCase))
 			{
 				strCommand = array[0];
-				num2 = 1;
+				dllIndex = 1;
 			}
 			if (array[0].Equals("Call", StringComparison.InvariantCultureIgnoreCase))
 			{
 				strCommand = array[0];
-				num2 = 1;
+				dllIndex = 1;
 			}
 			// With a keyword, three tokens are needed. Example: "Load x.dll" has two tokens and
 			// fails here, while "x.dll Ns" succeeds with no keyword.
-			if (array.Length < num2 + 2)
+			if (array.Length < dllIndex + 2)
 			{
 				return false;
 			}
 			// Quotes are trimmed only from the DLL and namespace tokens. The remaining tokens keep
 			// their quotes.
-			strDll = array[num2].Trim('"');
-			strNameSpace = array[num2 + 1].Trim('"');
+			strDll = array[dllIndex].Trim('"');
+			strNameSpace = array[dllIndex + 1].Trim('"');
 			strRest = "";
-			for (int i = num2 + 2; i < array.Length; i++)
+			for (int i = dllIndex + 2; i < array.Length; i++)
 			{
 				// The remaining tokens are joined again with single spaces. The original spacing
 				// between them is not kept.
@@ -1785,114 +1784,113 @@ internal partial class Module1
 		MegaDotNet.CMegaEntity result = null;
 		// The first ushort of the entity holds the type code. Its top bit (0x8000) is masked off
 		// first, so a code with that bit set selects the same wrapper as the code without it.
-		// After the mask the value is never negative, so the checked cast cannot overflow.
-		switch (checked((uint)(*(ushort*)entUnmanaged & -32769)))
+		switch ((MegaDotNet.MegaType)(*(ushort*)entUnmanaged & ~(int)MegaDotNet.MegaType.MT_ISINVISI))
 		{
-		case 1u:
+		case MegaDotNet.MegaType.MT_TXTLIN:
 			result = new MegaDotNet.CMegaTextLine();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 2u:
+		case MegaDotNet.MegaType.MT_POINT:
 			result = new MegaDotNet.CMegaPoint();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 3u:
+		case MegaDotNet.MegaType.MT_LINE:
 			result = new MegaDotNet.CMegaLine();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 4u:
+		case MegaDotNet.MegaType.MT_CIRCLE:
 			result = new MegaDotNet.CMegaCircle();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 5u:
+		case MegaDotNet.MegaType.MT_C_ARC:
 			result = new MegaDotNet.CMegaCircleArc();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 6u:
+		case MegaDotNet.MegaType.MT_H_DIM:
 			result = new MegaDotNet.CMegaDimension_H();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 7u:
+		case MegaDotNet.MegaType.MT_V_DIM:
 			result = new MegaDotNet.CMegaDimension_V();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 8u:
+		case MegaDotNet.MegaType.MT_P_DIM:
 			result = new MegaDotNet.CMegaDimension_P();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 9u:
+		case MegaDotNet.MegaType.MT_A_DIM:
 			result = new MegaDotNet.CMegaDimension_A();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 10u:
+		case MegaDotNet.MegaType.MT_D_DIM:
 			result = new MegaDotNet.CMegaDimension_D();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 11u:
+		case MegaDotNet.MegaType.MT_R_DIM:
 			result = new MegaDotNet.CMegaDimension_R();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 12u:
+		case MegaDotNet.MegaType.MT_T_DIM:
 			result = new MegaDotNet.CMegaDimension_T();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 13u:
+		case MegaDotNet.MegaType.MT_SPLINE:
 			result = new MegaDotNet.CMegaSpline();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 15u:
+		case MegaDotNet.MegaType.MT_TXTBLK:
 			result = new MegaDotNet.CMegaTextBlock();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 16u:
+		case MegaDotNet.MegaType.MT_MACRO:
 			result = new MegaDotNet.CMegaMacro();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 18u:
+		case MegaDotNet.MegaType.MT_XHATCH:
 			result = new MegaDotNet.CMegaCrossHatch();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 19u:
+		case MegaDotNet.MegaType.MT_ELLIPS:
 			result = new MegaDotNet.CMegaEllipse();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 20u:
+		case MegaDotNet.MegaType.MT_E_ARC:
 			result = new MegaDotNet.CMegaEllipseArc();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 22u:
+		case MegaDotNet.MegaType.MT_POLYLN:
 			result = new MegaDotNet.CMegaPolyLine();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 23u:
+		case MegaDotNet.MegaType.MT_BITMAP:
 			result = new MegaDotNet.CMegaBitmap();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 24u:
+		case MegaDotNet.MegaType.MT_MIDLIN:
 			result = new MegaDotNet.CMegaMidLine();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 26u:
+		case MegaDotNet.MegaType.MT_DVIEW:
 			result = new MegaDotNet.CMegaDview();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 27u:
+		case MegaDotNet.MegaType.MT_OBJ3D:
 			result = new MegaDotNet.CMegaObj3D();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 32u:
+		case MegaDotNet.MegaType.MT_FEMBED:
 			result = new MegaDotNet.CMegaEmbeddedFile();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 33u:
+		case MegaDotNet.MegaType.MT_ENDMAC:
 			result = new MegaDotNet.CMegaEndMac();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 38u:
+		case MegaDotNet.MegaType.MT_RTFTXT:
 			result = new MegaDotNet.CMegaRtfText();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
-		case 39u:
+		case MegaDotNet.MegaType.MT_SHWOBJ:
 			result = new MegaDotNet.CMegaShowObj();
 			result.ResetFromMegaCadData(entUnmanaged);
 			break;
@@ -2244,8 +2242,8 @@ internal partial class Module1
 		// Frees the handle and zeroes the slot. The slot must not be read again until
 		// AllocateStringRoot runs.
 		IntPtr value = new IntPtr(*(long*)root);
-		GCHandle gCHandle = (GCHandle)value;
-		gCHandle.Free();
+		GCHandle handle = (GCHandle)value;
+		handle.Free();
 		*(long*)root = 0L;
 	}
 
@@ -2256,8 +2254,8 @@ internal partial class Module1
 		// Sets the handle's target to the message string. The handle must already exist, from
 		// AllocateStringRoot.
 		IntPtr value = new IntPtr(*(long*)root);
-		GCHandle gCHandle = (GCHandle)value;
-		gCHandle.Target = t;
+		GCHandle handle = (GCHandle)value;
+		handle.Target = t;
 		return root;
 	}
 
@@ -2265,8 +2263,8 @@ internal partial class Module1
 	internal unsafe static string GetStringRoot(StringRoot* root)
 	{
 		IntPtr value = new IntPtr(*(long*)root);
-		GCHandle gCHandle = (GCHandle)value;
-		return (string)gCHandle.Target;
+		GCHandle handle = (GCHandle)value;
+		return (string)handle.Target;
 	}
 
 	[SecurityCritical]
@@ -2392,9 +2390,8 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static int _initatexit_m()
 	{
-		bool flag = true;
 		int result = 0;
-		if (InitializeLock() == flag)
+		if (InitializeLock())
 		{
 			// 256 bytes holds 32 eight-byte function pointers, which is why the size below is 32.
 			// The start pointer is stored encoded, so it must pass through DecodePointer before
@@ -2412,8 +2409,7 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool flag = true;
-		if (InitializeLock() == flag)
+		if (InitializeLock())
 		{
 			// Uses the same 32-entry, 256-byte layout as _initatexit_m. The begin and end pointers
 			// start out equal, which means an empty list. Unlike _initatexit_m it returns 1 even
