@@ -16,9 +16,9 @@ namespace MegaDotNet
         internal override unsafe void ResetFromMegaCadData(_entity* ent)
         {
             base.ResetFromMegaCadData(ent);
-            byte* p = (byte*)ent->data;
-            this.bHdl = *(long*)p;
-            this.flags = *(uint*)(p + 8);
+            _Obj3D* p = (_Obj3D*)ent->data;
+            this.bHdl = p->hdl;
+            this.flags = p->flags;
         }
     }
 }

@@ -18,10 +18,8 @@ namespace MegaDotNet
 				m_str = text;
 				// The coordinates are copied one by one into pntStart rather than keeping the
 				// reference, so later changes to pnt do not move the text.
-				double coord = pnt.m_x;
-				this.pntStart.m_x = coord;
-				coord = pnt.m_y;
-				this.pntStart.m_y = coord;
+				this.pntStart.m_x = pnt.m_x;
+				this.pntStart.m_y = pnt.m_y;
 				constructed = true;
 			}
 			finally
@@ -207,8 +205,7 @@ namespace MegaDotNet
 			bool constructed = false;
 			try
 			{
-				CPoint2D pnt = new CPoint2D();
-				this.m_mpt = pnt;
+				this.m_mpt = new CPoint2D();
 				this.attr = new CMegaAttributes();
 				this.attr.ReadDefaultAttributes(MegaType.MT_MIDLIN);
 				this.type = MegaType.MT_MIDLIN;
@@ -532,16 +529,11 @@ namespace MegaDotNet
 			bool constructed = false;
 			try
 			{
-				CVector2D vector;
-				CVector2D vector2;
 				// The corner point and both edge vectors are created fresh, so none of them is
 				// null or shared with another instance.
-				CPoint2D pnt = new CPoint2D();
-				this.m_topLeft = pnt;
-				vector2 = new CVector2D();
-				this.m_topline = vector2;
-				vector = new CVector2D();
-				this.m_leftsideDown = vector;
+				this.m_topLeft = new CPoint2D();
+				this.m_topline = new CVector2D();
+				this.m_leftsideDown = new CVector2D();
 				this.m_fac1 = 1.0;
 				this.m_fac2 = 1.0;
 				this.m_flags = MegaRtfTextFlags.None;
@@ -660,16 +652,13 @@ namespace MegaDotNet
 			bool constructed = false;
 			try
 			{
-				uint[] array;
 				// The transform matrix is 4 by 3. For an affine 3D transform, three rows can hold
 				// the rotation or scale part and the fourth the translation. Elements start at
 				// 0.0.
-				double[,] values = new double[4, 3];
-				this.m_tmat = values;
+				this.m_tmat = new double[4, 3];
 				// data always starts as 40 zeroed values. A setter may replace it with an array of
 				// any length or null.
-				array = new uint[40];
-				this.m_data = array;
+				this.m_data = new uint[40];
 				constructed = true;
 			}
 			finally
