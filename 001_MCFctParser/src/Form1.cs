@@ -25,10 +25,9 @@ namespace MCFctParser
             }
             SetHeaderWidth();
 
-            Type interfaceObject = typeof(CMegaInterface);
             try
             {
-                minfos = interfaceObject.FindMembers(MemberTypes.Method, BindingFlags.Static | BindingFlags.Public | BindingFlags.Instance, null, null);
+                minfos = typeof(CMegaInterface).FindMembers(MemberTypes.Method, BindingFlags.Static | BindingFlags.Public | BindingFlags.Instance, null, null);
             }
             catch
             {
@@ -79,9 +78,9 @@ namespace MCFctParser
 
         private bool EnableBrowseButton()
         {
-            bool out1 = String.IsNullOrEmpty(textBoxHeader.Text);
-            bool out2 = String.IsNullOrEmpty(textBoxSearchPath.Text);
-            return ((!out1) && (!out2));
+            bool noHeader = String.IsNullOrEmpty(textBoxHeader.Text);
+            bool noSearchPath = String.IsNullOrEmpty(textBoxSearchPath.Text);
+            return ((!noHeader) && (!noSearchPath));
         }
 
         private void textBoxSearchPath_TextChanged(object sender, EventArgs e)

@@ -83,15 +83,15 @@ namespace MCFctParser
             char[] trims = new char[] { '\0', '\t', '\n' };
             foreach(string s in headers.FunctionNames)
             {
-                string w1 = s.TrimEnd(trims);
-                string w2 = singleline.TrimStart(trims);
-                w2 = w2.TrimEnd(trims);
+                string fkt = s.TrimEnd(trims);
+                string line = singleline.TrimStart(trims);
+                line = line.TrimEnd(trims);
                 // Jeder Aufruf zaehlt, aber nur wo der Name als ganzes Wort steht
-                foreach(Match m in Regex.Matches(w2, @"\w+"))
+                foreach(Match m in Regex.Matches(line, @"\w+"))
                 {
-                    if (m.Value == w1)
+                    if (m.Value == fkt)
                     {
-                        fktnames.Add(w1);
+                        fktnames.Add(fkt);
                     }
                 }
             }
