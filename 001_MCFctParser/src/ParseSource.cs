@@ -9,14 +9,14 @@ namespace MCFctParser
     public class ParseSource
     {
         public List<FktElement> McFkts;
-        private ParseHeader headers;
+        private ParseHeader header;
 
         public event Action<string> UpdateOnForm1;
 
         public ParseSource(ParseHeader ph)
         { 
             McFkts = new List<FktElement>();
-            headers = ph;
+            header = ph;
         }
 
         public bool Parse(string srcpath)
@@ -81,7 +81,7 @@ namespace MCFctParser
             }
 
             char[] trims = new char[] { '\0', '\t', '\n' };
-            foreach(string s in headers.FunctionNames)
+            foreach(string s in header.FunctionNames)
             {
                 string fkt = s.TrimEnd(trims);
                 string line = singleline.TrimStart(trims);
