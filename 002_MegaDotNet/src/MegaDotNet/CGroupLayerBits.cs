@@ -45,13 +45,8 @@ namespace MegaDotNet
 				{
 					return true;
 				}
-				uint num = 0u;
 				// Example: index 10 reads byte 1, mask 1 << 2.
-				if ((int)(b[(int)i >> 3] & 1 << (int)(i % 8)) != 0)
-				{
-					num = 1u;
-				}
-				return num != 0u;
+				return (b[i >> 3] & 1 << (i % 8)) != 0;
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
@@ -64,15 +59,11 @@ namespace MegaDotNet
 				}
 				if (value)
 				{
-					byte[] aBits;
-					int num;
-					(aBits = this.m_aBits)[num = i >> 3] = (byte)((uint)aBits[num] | 1u << (int)(i % 8));
+					this.m_aBits[i >> 3] |= (byte)(1 << (i % 8));
 				}
 				else
 				{
-					byte[] aBits2;
-					int num2;
-					(aBits2 = this.m_aBits)[num2 = i >> 3] = (byte)((uint)aBits2[num2] & (uint)(~(uint)(1 << (int)(i % 8))));
+					this.m_aBits[i >> 3] &= (byte)~(1 << (i % 8));
 				}
 			}
 		}

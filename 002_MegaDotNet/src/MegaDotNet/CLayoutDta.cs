@@ -14,11 +14,7 @@ namespace MegaDotNet
       private double _height;
       private double _rLeft;
       private double _rTop;
-      /// <summary>
-      /// The field name is spelled this way while the property is rRight; renaming the field alone
-      /// changes nothing outside this class.
-      /// </summary>
-      private double _rRigth;
+      private double _rRight;
       private double _rBottom;
       /// <summary>
       /// An unsigned 32-bit id, so it never holds a negative value.
@@ -57,8 +53,8 @@ namespace MegaDotNet
 
       public double rRight
       {
-          get { return _rRigth; }
-          set { _rRigth = value; }
+          get { return _rRight; }
+          set { _rRight = value; }
       }
 
       public double rBottom

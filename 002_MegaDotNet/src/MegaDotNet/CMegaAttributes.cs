@@ -102,8 +102,7 @@ namespace MegaDotNet
 		{
 			this.m_stl = attr.m_stl;
 			this.m_pen = attr.m_pen;
-			System.Drawing.Color color = attr.m_rgb;
-			this.m_rgb = color;
+			this.m_rgb = attr.m_rgb;
 			this.m_wid = attr.m_wid;
 			this.m_lay = attr.m_lay;
 			this.m_grp = attr.m_grp;
@@ -123,9 +122,9 @@ namespace MegaDotNet
 		/// </summary>
 		public CMegaAttributes Clone()
 		{
-			CMegaAttributes cMegaAttributes = new CMegaAttributes();
-			cMegaAttributes.AssignFrom(this);
-			return cMegaAttributes;
+			CMegaAttributes copy = new CMegaAttributes();
+			copy.AssignFrom(this);
+			return copy;
 		}
 	}
 }

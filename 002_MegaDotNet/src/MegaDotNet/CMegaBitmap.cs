@@ -15,18 +15,18 @@ namespace MegaDotNet
         /// </summary>
         public CMegaBitmap() : base()
         {
-            bool bLocCallSuperDispose = false;
+            bool success = false;
 
             try
             {
                 // Six doubles are enough for two 3D corner points. The array is readonly, so
                 // callers change its values in place and cannot swap the array.
                 this.m_box = new double[6];
-                bLocCallSuperDispose = true;
+                success = true;
             }
             finally
             {
-                if (!bLocCallSuperDispose)
+                if (!success)
                 {
                     base.Dispose(true);
                 }

@@ -22,18 +22,16 @@ namespace MegaDotNet
         {
             // The same failure-dispose pattern as the other entities: base Dispose runs only if
             // setup throws.
-            bool flag = false;
+            bool success = false;
             try
             {
                 // A null pnt throws at this line, which triggers the dispose in finally.
-                double x = pnt.m_x;
-                double y = pnt.m_y;
-                this.PseudoConstructor(x, y, rd, a1, a2);
-                flag = true;
+                this.PseudoConstructor(pnt.m_x, pnt.m_y, rd, a1, a2);
+                success = true;
             }
             finally
             {
-                if (!flag)
+                if (!success)
                 {
                     base.Dispose(true);
                 }
@@ -51,15 +49,15 @@ namespace MegaDotNet
         public CMegaCircleArc(double xm, double ym, double rd, double a1, double a2)
             : base()
         {
-            bool flag = false;
+            bool success = false;
             try
             {
                 this.PseudoConstructor(xm, ym, rd, a1, a2);
-                flag = true;
+                success = true;
             }
             finally
             {
-                if (!flag)
+                if (!success)
                 {
                     base.Dispose(true);
                 }
@@ -72,21 +70,20 @@ namespace MegaDotNet
         public CMegaCircleArc()
             : base()
         {
-            bool flag = false;
+            bool success = false;
             try
             {
                 // The default constructor leaves a1 and a2 at zero.
-                CPoint2D pointd = new CPoint2D();
-                this.pntField = pointd;
+                this.pntField = new CPoint2D();
                 this.dRadiusField = 0.0;
                 base.attr = new CMegaAttributes();
                 base.attr.ReadDefaultAttributes(MegaType.MT_CIRCLE);
                 base.type = MegaType.MT_CIRCLE;
-                flag = true;
+                success = true;
             }
             finally
             {
-                if (!flag)
+                if (!success)
                 {
                     base.Dispose(true);
                 }
@@ -165,9 +162,8 @@ namespace MegaDotNet
             base.attr = new CMegaAttributes();
             base.attr.ReadDefaultAttributes(MegaType.MT_CIRCLE);
             base.type = MegaType.MT_CIRCLE;
-            CPoint2D local = this.pntField;
-            local.m_x = xm;
-            local.m_y = ym;
+            this.pntField.m_x = xm;
+            this.pntField.m_y = ym;
             this.dRadiusField = rd;
             this.a1Field = a1_in;
             this.a2Field = a2_in;

@@ -21,7 +21,7 @@ namespace MegaDotNet
         /// </summary>
         public CMegaCrossHatch() : base()
         {
-            bool bLocCallSuperDispose = false;
+            bool success = false;
 
             try
             {
@@ -32,11 +32,11 @@ namespace MegaDotNet
                 base.attr = new CMegaAttributes();
                 base.attr.ReadDefaultAttributes(MegaType.MT_XHATCH);
                 base.type = MegaType.MT_XHATCH;
-                bLocCallSuperDispose = true;
+                success = true;
             }
             finally
             {
-                if (!bLocCallSuperDispose)
+                if (!success)
                 {
                     base.Dispose(true);
                 }

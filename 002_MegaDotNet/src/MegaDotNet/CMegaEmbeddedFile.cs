@@ -6,7 +6,7 @@ namespace MegaDotNet
 	/// </summary>
 	public partial class CMegaEmbeddedFile : CMegaEntity
 	{
-		private string omamegaembeddedFileField;
+		private string onameField;
 		private ushort flagsField;
 		internal string m_fname;
 
@@ -18,19 +18,19 @@ namespace MegaDotNet
 		{
 			// If setup throws, the base Dispose runs in finally before the exception escapes; the
 			// flag is set last so that this happens only on failure.
-			bool bLocCallSuperDispose = false;
+			bool success = false;
 
 			try
 			{
 				// Setup runs first, because it resets the original name to null; the name is
 				// assigned afterwards so it is kept.
 				this.PseudoConstructor();
-				this.omamegaembeddedFileField = oname;
-				bLocCallSuperDispose = true;
+				this.onameField = oname;
+				success = true;
 			}
 			finally
 			{
-				if (!bLocCallSuperDispose)
+				if (!success)
 				{
 					base.Dispose(true);
 				}
@@ -41,16 +41,16 @@ namespace MegaDotNet
 		/// </summary>
 		public CMegaEmbeddedFile() : base()
 		{
-			bool bLocCallSuperDispose = false;
+			bool success = false;
 
 			try
 			{
 				this.PseudoConstructor();
-				bLocCallSuperDispose = true;
+				success = true;
 			}
 			finally
 			{
-				if (!bLocCallSuperDispose)
+				if (!success)
 				{
 					base.Dispose(true);
 				}
@@ -75,11 +75,11 @@ namespace MegaDotNet
 		{
 			get
 			{
-				return this.omamegaembeddedFileField;
+				return this.onameField;
 			}
 			set
 			{
-				this.omamegaembeddedFileField = value;
+				this.onameField = value;
 			}
 		}
 		/// <summary>
@@ -102,7 +102,7 @@ namespace MegaDotNet
 		/// </summary>
 		private void PseudoConstructor()
 		{
-			this.omamegaembeddedFileField = null;
+			this.onameField = null;
 			this.m_fname = null;
 			this.flagsField = 0;
 			// Fresh attributes are loaded with the defaults for an embedded file before the entity

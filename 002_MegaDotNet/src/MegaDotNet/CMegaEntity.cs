@@ -87,24 +87,23 @@ namespace MegaDotNet
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public virtual bool Delete()
         {
-            int num;
+            bool deleted;
             // The host returns zero on failure; any other value counts as success.
             if (Module1.DeleteEntity(this.idField) == 0)
             {
-                num = 0;
+                deleted = false;
             }
             else
             {
-                num = 1;
+                deleted = true;
             }
-            bool flag = ((byte) num) != 0;
-            if (flag)
+            if (deleted)
             {
                 // The id is cleared only after a successful delete, so a failed delete leaves the
                 // entity still bound to its drawing object.
                 this.idField = 0;
             }
-            return flag;
+            return deleted;
         }
 
         /// <summary>
@@ -115,8 +114,7 @@ namespace MegaDotNet
         {
             // Passes the entity's own current attributes, so changes made through the attr
             // property are what get written.
-            CMegaAttributes attr = this.attrField;
-            return this.ExChangeAttribs(attr);
+            return this.ExChangeAttribs(this.attrField);
         }
 
         /// <summary>

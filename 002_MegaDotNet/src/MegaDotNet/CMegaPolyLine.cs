@@ -35,18 +35,18 @@ namespace MegaDotNet
         public CMegaPolyLine()
             : base()
         {
-            bool flag = false;
+            bool success = false;
             try
             {
                 base.attr = new CMegaAttributes();
                 base.attr.ReadDefaultAttributes(MegaType.MT_POLYLN);
                 base.type = MegaType.MT_POLYLN;
                 this.m_rec = new double[4];
-                flag = true;
+                success = true;
             }
             finally
             {
-                if (!flag)
+                if (!success)
                 {
                     base.Dispose(true);
                 }
