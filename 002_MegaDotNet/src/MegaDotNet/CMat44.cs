@@ -703,11 +703,11 @@ namespace MegaDotNet
         /// <param name="dPhi"></param>
         internal void RotateAxisRel(int iAxis, double dPhi)
         {
-            CMat44 edeltas = new CMat44();
+            CMat44 delta = new CMat44();
             CMat44 res;
 
-            edeltas.SetRotMatForRel(iAxis, dPhi);
-            res = Superposition(edeltas, this);
+            delta.SetRotMatForRel(iAxis, dPhi);
+            res = Superposition(delta, this);
 
             Copy(this, res);
         }

@@ -40,14 +40,12 @@ namespace MegaDotNet
         }
 
         /// <summary>
-        /// Transforms a 2D Point using the ltc value to a 3D Point
+        /// Transforms a 2D Point using lcs to a 3D Point
         /// </summary>
         /// <param name="lcs"></param>
         /// <returns></returns>
         public CPoint3D ToPoint3D(CMat44 lcs)
         {
-            // Operator overloads are resolved at compile time, so the result type comes from
-            // CMat44.Transformed overloads that take a 2D point.
             return lcs.Transformed(this);
         }
 

@@ -68,16 +68,11 @@ namespace MegaDotNet
 		}
 		public CVector3D ToVector3D()
 		{
-			double m_z = this.m_z;
-			double m_y = this.m_y;
-			double m_x = this.m_x;
-			return new CVector3D(m_x, m_y, m_z);
+			return new CVector3D(this.m_x, this.m_y, this.m_z);
 		}
 		public CPoint2D ToPoint2D()
 		{
-			double m_y = this.m_y;
-			double m_x = this.m_x;
-			return new CPoint2D(m_x, m_y);
+			return new CPoint2D(this.m_x, this.m_y);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public override bool Equals(object pnt)
@@ -108,46 +103,25 @@ namespace MegaDotNet
 		}
 		public static CPoint3D operator +(CPoint3D pnt, CVector3D v)
 		{
-			double m_z = pnt.m_z;
-			double m_z2 = v.m_z;
-			double m_y = pnt.m_y;
-			double m_y2 = v.m_y;
-			double m_x = pnt.m_x;
-			double m_x2 = v.m_x;
-			return new CPoint3D(m_x2 + m_x, m_y2 + m_y, m_z2 + m_z);
+			return new CPoint3D(pnt.m_x + v.m_x, pnt.m_y + v.m_y, pnt.m_z + v.m_z);
 		}
 		/// <summary>
 		/// Adds the coordinates one by one, for example (1,2,3) + (4,5,6) = (5,7,9).
 		/// </summary>
 		public static CPoint3D operator +(CPoint3D pnt1, CPoint3D pnt2)
 		{
-			double m_z = pnt1.m_z;
-			double m_z2 = pnt2.m_z;
-			double m_y = pnt1.m_y;
-			double m_y2 = pnt2.m_y;
-			double m_x = pnt1.m_x;
-			double m_x2 = pnt2.m_x;
-			return new CPoint3D(m_x2 + m_x, m_y2 + m_y, m_z2 + m_z);
+			return new CPoint3D(pnt1.m_x + pnt2.m_x, pnt1.m_y + pnt2.m_y, pnt1.m_z + pnt2.m_z);
 		}
 		public static CPoint3D operator -(CPoint3D pnt)
 		{
-			double m_z = pnt.m_z;
-			double m_y = pnt.m_y;
-			double m_x = pnt.m_x;
-			return new CPoint3D(-m_x, -m_y, -m_z);
+			return new CPoint3D(-pnt.m_x, -pnt.m_y, -pnt.m_z);
 		}
 		/// <summary>
 		/// Point minus point gives the vector from pnt2 to pnt1.
 		/// </summary>
 		public static CVector3D operator -(CPoint3D pnt1, CPoint3D pnt2)
 		{
-			double m_z = pnt1.m_z;
-			double m_z2 = pnt2.m_z;
-			double m_y = pnt1.m_y;
-			double m_y2 = pnt2.m_y;
-			double m_x = pnt1.m_x;
-			double m_x2 = pnt2.m_x;
-			return new CVector3D(m_x - m_x2, m_y - m_y2, m_z - m_z2);
+			return new CVector3D(pnt1.m_x - pnt2.m_x, pnt1.m_y - pnt2.m_y, pnt1.m_z - pnt2.m_z);
 		}
 		public static CPoint3D operator *(CMat44 ecs, CPoint3D pnt)
 		{
@@ -155,17 +129,11 @@ namespace MegaDotNet
 		}
 		public static CPoint3D operator *(double fac, CPoint3D pnt)
 		{
-			double m_z = pnt.m_z;
-			double m_y = pnt.m_y;
-			double m_x = pnt.m_x;
-			return new CPoint3D(m_x * fac, m_y * fac, m_z * fac);
+			return new CPoint3D(pnt.m_x * fac, pnt.m_y * fac, pnt.m_z * fac);
 		}
 		public static CPoint3D operator *(CPoint3D pnt, double fac)
 		{
-			double m_z = pnt.m_z;
-			double m_y = pnt.m_y;
-			double m_x = pnt.m_x;
-			return new CPoint3D(m_x * fac, m_y * fac, m_z * fac);
+			return new CPoint3D(pnt.m_x * fac, pnt.m_y * fac, pnt.m_z * fac);
 		}
 		/// <summary>
 		/// Applies only the upper 3x3 of the matrix, so translation is left out.
@@ -173,16 +141,15 @@ namespace MegaDotNet
 		public CPoint3D Mult33(CMat44 ecs)
 		{
 			CVector3D v = new CVector3D(this.m_x, this.m_y, this.m_z);
-			CVector3D cVector3D = ecs * v;
-			return cVector3D.ToPoint3D();
+			return (ecs * v).ToPoint3D();
 		}
 		public static double DistanceBetween(CPoint3D pnt1, CPoint3D pnt2)
 		{
-			double num = pnt2.m_x - pnt1.m_x;
-			double num2 = pnt2.m_y - pnt1.m_y;
-			double num3 = pnt2.m_z - pnt1.m_z;
+			double dx = pnt2.m_x - pnt1.m_x;
+			double dy = pnt2.m_y - pnt1.m_y;
+			double dz = pnt2.m_z - pnt1.m_z;
 			// For example, (0,0,0) to (3,4,0) gives 5.
-			return Math.Sqrt(num2 * num2 + num * num + num3 * num3);
+			return Math.Sqrt(dy * dy + dx * dx + dz * dz);
 		}
 		public double DistanceToPoint(CPoint3D pnt)
 		{
@@ -196,10 +163,7 @@ namespace MegaDotNet
 		}
 		public override string ToString()
 		{
-			double m_z = this.m_z;
-			double m_y = this.m_y;
-			double m_x = this.m_x;
-			return Module1.FormatDouble(m_x) + ", " + Module1.FormatDouble(m_y) + ", " + Module1.FormatDouble(m_z);
+			return Module1.FormatDouble(this.m_x) + ", " + Module1.FormatDouble(this.m_y) + ", " + Module1.FormatDouble(this.m_z);
 		}
 		/// <summary>
 		/// Needs at least three tokens split on space or comma and uses invariant culture; fewer
@@ -231,12 +195,12 @@ namespace MegaDotNet
 				' ',
 				','
 			}, StringSplitOptions.RemoveEmptyEntries);
-			double m_x;
-			double m_y;
-			double m_z;
-			if (array != null && array.Length >= 3 && double.TryParse(array[0], NumberStyles.Float, CultureInfo.CurrentCulture, out m_x) && double.TryParse(array[1], NumberStyles.Float, CultureInfo.CurrentCulture, out m_y) && double.TryParse(array[2], NumberStyles.Float, CultureInfo.CurrentCulture, out m_z))
+			double x;
+			double y;
+			double z;
+			if (array != null && array.Length >= 3 && double.TryParse(array[0], NumberStyles.Float, CultureInfo.CurrentCulture, out x) && double.TryParse(array[1], NumberStyles.Float, CultureInfo.CurrentCulture, out y) && double.TryParse(array[2], NumberStyles.Float, CultureInfo.CurrentCulture, out z))
 			{
-				result = new CPoint3D(m_x, m_y, m_z);
+				result = new CPoint3D(x, y, z);
 			}
 			return result;
 		}

@@ -22,8 +22,7 @@ namespace MegaDotNet
         public CPolyPt(CPolyPt ppt)
         {
             this.m_mpd = ppt.m_mpd;
-            CPoint2D p = ppt.m_pnt;
-            this.m_pnt = new CPoint2D(p);
+            this.m_pnt = new CPoint2D(ppt.m_pnt);
         }
 
         public CPolyPt(double mpd, CPoint2D pnt)
@@ -49,10 +48,8 @@ namespace MegaDotNet
         /// <returns></returns>
         public bool IsJump()
         {
-            double mpd = this.m_mpd;
             // NaN is the jump marker. It must be tested with IsNaN, because NaN == NaN is false.
-            return double.IsNaN(mpd);
-
+            return double.IsNaN(this.m_mpd);
         }
 
         /// <summary>

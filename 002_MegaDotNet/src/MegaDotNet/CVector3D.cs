@@ -32,17 +32,11 @@ namespace MegaDotNet
 		}
 		public CPoint3D ToPoint3D()
 		{
-			double m_z = this.m_z;
-			double m_y = this.m_y;
-			double m_x = this.m_x;
-			return new CPoint3D(m_x, m_y, m_z);
+			return new CPoint3D(this.m_x, this.m_y, this.m_z);
 		}
 		public double GetLength()
 		{
-			double m_x = this.m_x;
-			double m_y = this.m_y;
-			double m_z = this.m_z;
-			return Math.Sqrt(m_y * m_y + m_x * m_x + m_z * m_z);
+			return Math.Sqrt(this.m_y * this.m_y + this.m_x * this.m_x + this.m_z * this.m_z);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool Normalize()
@@ -95,17 +89,11 @@ namespace MegaDotNet
 		}
 		public static CVector3D operator *(double fac, CVector3D vec)
 		{
-			double m_z = vec.m_z;
-			double m_y = vec.m_y;
-			double m_x = vec.m_x;
-			return new CVector3D(m_x * fac, m_y * fac, m_z * fac);
+			return new CVector3D(vec.m_x * fac, vec.m_y * fac, vec.m_z * fac);
 		}
 		public static CVector3D operator *(CVector3D vec, double fac)
 		{
-			double m_z = vec.m_z;
-			double m_y = vec.m_y;
-			double m_x = vec.m_x;
-			return new CVector3D(m_x * fac, m_y * fac, m_z * fac);
+			return new CVector3D(vec.m_x * fac, vec.m_y * fac, vec.m_z * fac);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public override bool Equals(object vec)
@@ -134,30 +122,15 @@ namespace MegaDotNet
 		}
 		public static CVector3D operator +(CVector3D vec1, CVector3D vec2)
 		{
-			double m_z = vec1.m_z;
-			double m_z2 = vec2.m_z;
-			double m_y = vec1.m_y;
-			double m_y2 = vec2.m_y;
-			double m_x = vec1.m_x;
-			double m_x2 = vec2.m_x;
-			return new CVector3D(m_x2 + m_x, m_y2 + m_y, m_z2 + m_z);
+			return new CVector3D(vec1.m_x + vec2.m_x, vec1.m_y + vec2.m_y, vec1.m_z + vec2.m_z);
 		}
 		public static CVector3D operator -(CVector3D vec)
 		{
-			double m_z = vec.m_z;
-			double m_y = vec.m_y;
-			double m_x = vec.m_x;
-			return new CVector3D(-m_x, -m_y, -m_z);
+			return new CVector3D(-vec.m_x, -vec.m_y, -vec.m_z);
 		}
 		public static CVector3D operator -(CVector3D vec1, CVector3D vec2)
 		{
-			double m_z = vec1.m_z;
-			double m_z2 = vec2.m_z;
-			double m_y = vec1.m_y;
-			double m_y2 = vec2.m_y;
-			double m_x = vec1.m_x;
-			double m_x2 = vec2.m_x;
-			return new CVector3D(m_x - m_x2, m_y - m_y2, m_z - m_z2);
+			return new CVector3D(vec1.m_x - vec2.m_x, vec1.m_y - vec2.m_y, vec1.m_z - vec2.m_z);
 		}
 		/// <summary>
 		/// Right-handed: (1,0,0) x (0,1,0) = (0,0,1). Swapping the arguments reverses the sign.
@@ -181,10 +154,7 @@ namespace MegaDotNet
 		}
 		public override string ToString()
 		{
-			double m_z = this.m_z;
-			double m_y = this.m_y;
-			double m_x = this.m_x;
-			return Module1.FormatDouble(m_x) + ", " + Module1.FormatDouble(m_y) + ", " + Module1.FormatDouble(m_z);
+			return Module1.FormatDouble(this.m_x) + ", " + Module1.FormatDouble(this.m_y) + ", " + Module1.FormatDouble(this.m_z);
 		}
 		/// <summary>
 		/// Follows the CPoint3D.Parse rules and throws on bad input.
