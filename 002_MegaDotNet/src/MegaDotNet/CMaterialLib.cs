@@ -29,11 +29,10 @@ namespace MegaDotNet
 		}
 		private void ReleaseMaterial()
 		{
-			ulong num = this.m_material;
 			// A zero handle means nothing is held, so a second Dispose does nothing.
-			if (num != 0uL)
+			if (this.m_material != 0uL)
 			{
-				Module1.FreeMatLib(num, (uint)this.m_iCnt);
+				Module1.FreeMatLib(this.m_material, (uint)this.m_iCnt);
 				this.m_material = 0uL;
 				this.m_iCnt = 0;
 			}
@@ -83,8 +82,7 @@ namespace MegaDotNet
 		}
 		public int DoMaterialDlg(int idx)
 		{
-			int m_iCnt = this.m_iCnt;
-			return Module1.DoMaterialDlg(this.m_material, (uint)idx, (uint)m_iCnt);
+			return Module1.DoMaterialDlg(this.m_material, (uint)idx, (uint)this.m_iCnt);
 		}
 		/// <summary>
 		/// There is no finalizer, so the handle is released only through Dispose(true).

@@ -76,9 +76,7 @@ namespace MegaDotNet
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public bool ExChangeEntity()
         {
-            // Passing null selects the overload that takes a matrix; the cast is needed so the
-            // call is not ambiguous.
-            return this.ExChangeEntity((CMat44)null);
+            return this.ExChangeEntity(null);
         }
 
         /// <summary>
