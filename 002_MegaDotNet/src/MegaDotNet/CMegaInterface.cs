@@ -23,12 +23,11 @@ namespace MegaDotNet
 		/// One CLGItem built on the value 1 is shared by every CMegaInterface instance, and
 		/// LGITEM_Root always returns this same object.
 		/// </summary>
-		public static CLGItem LGITEM_Root_var = new CLGItem((uint)1);
+		public static CLGItem LGITEM_Root_var = new CLGItem(1);
 		private CLoadedDll m_dll_var;
 		private ErrorCode m_eLastError;
         /// <summary>
-        /// In order to access the whole Mega interface you need this property which
-        /// loads the needed DLL and returns the handle.
+        /// The loaded add-in DLL this interface is registered with.
         /// </summary>
         internal CLoadedDll m_dll
 		{
@@ -81,7 +80,7 @@ namespace MegaDotNet
 		{
 			// The flags are OR-ed as 16-bit values, so only the low 16 bits of each CB_Return take
 			// part in the result.
-			return (CB_Return)((System.Int16)((System.Int16)first | (System.Int16)second));
+			return (CB_Return)((System.Int16)first | (System.Int16)second);
 		}
         /// <summary>
         /// OrMegaTypeFlags combines &lt;mask-flags&gt; into cumulative flags.
@@ -496,7 +495,7 @@ namespace MegaDotNet
         public CMegaEntity ClickEntity(MegaTypeFlags filter, bool fModify)
 		{
 			// Passing null points and SNP_Nix means no preset position and no snapping.
-			return ClickEntity(filter, (CPoint2D)null, (CPoint3D)null, SnapMode.SNP_Nix, fModify);
+			return ClickEntity(filter, null, null, SnapMode.SNP_Nix, fModify);
 		}
 
         /// <summary>
@@ -514,7 +513,7 @@ namespace MegaDotNet
             {
 			    return ent.id;
             }
-    		return (System.UInt32)0;
+    		return 0;
 		}
         /// <summary>
         /// This command prepares Mega for selecting Entities in a loop without executing Mega
@@ -538,12 +537,7 @@ namespace MegaDotNet
         /// <returns>true, if succeeded</returns>
         public bool DeleteEntity(uint id)
 		{
-			int _ret_val_;
-			if (Module1.DeleteEntity(id) == 0)
-				{_ret_val_=0;}
-			else
-				{_ret_val_=1;}
-			return _ret_val_!=0;
+			return Module1.DeleteEntity(id) != 0;
 		}
         /// <summary>
         /// This function is used to get access to the Mega database.
@@ -600,18 +594,13 @@ namespace MegaDotNet
 			} else {
 				grpList = hGrpList.lst;
 			}
-			int layList;
+			System.UInt32 layList;
 			if (hLayList == null) {
 				layList = 0;
 			} else {
-				layList = (int)hLayList.lst;
+				layList = hLayList.lst;
 			}
-			int _ret_val_;
-			if (Module1.LG_Replace((System.UInt32)layList, grpList, (System.UInt16)(grpFlag | layFlag)) == 0)
-				{_ret_val_=0;}
-			else
-				{_ret_val_=1;}
-			return _ret_val_!=0;
+			return Module1.LG_Replace(layList, grpList, (System.UInt16)(grpFlag | layFlag)) != 0;
 		}
         /// <summary>
         /// Gets Mega's last internal error.
@@ -626,7 +615,7 @@ namespace MegaDotNet
         /// </summary>
         public CMegaMacro ClickMacro()
 		{
-			return ClickMacro((CPoint2D)null);
+			return ClickMacro(null);
 		}
         /// <summary>
         /// calculates the length of an entity.
@@ -653,12 +642,10 @@ namespace MegaDotNet
 				}else{
 					ptr = null;
 				}
-				// The native result is narrowed to 16 bits and then reinterpreted as signed. A
-				// native 0xFFFF therefore comes back as -1, which the contract reads as an error.
-				ushort _ret_val_=(System.UInt16)(Module1.PartList(ptr2, ptr, (byte)flags));
+				short res=Module1.PartList(ptr2, ptr, (byte)flags);
 				Module1.delete(ptr2);
 				Module1.delete(ptr);
-				return (short)_ret_val_;
+				return res;
 			}
         }
         /// <summary>
@@ -667,12 +654,7 @@ namespace MegaDotNet
         /// <returns>true, if succeeded</returns>
         public bool DeleteMacro(uint id)
 		{
-			int _ret_val_;
-			if (Module1.DeleteMacro(id) == 0)
-				{_ret_val_=0;}
-			else
-				{_ret_val_=1;}
-			return _ret_val_!=0;
+			return Module1.DeleteMacro(id) != 0;
 		}
         /// <summary>
         /// resets the save savecount. This call normally is not necessary when a database
@@ -689,9 +671,9 @@ namespace MegaDotNet
 		{
 			// The string buffer is released only after the native result has been stored.
 			char* ptr = Module1.StringToNativeChars(name);
-			ushort _ret_val_=Module1.GetApplID(ptr);
+			ushort res=Module1.GetApplID(ptr);
 			Module1.delete(ptr);
-			return _ret_val_;
+			return res;
         }
         /// <summary>
         /// allows you to store the current file under the name <paramref name="fname"/>.
@@ -704,9 +686,9 @@ namespace MegaDotNet
         public unsafe int SaveCurrentFile(string fname, SaveCurrentFlags flags)
 		{
 			char* ptr = Module1.StringToNativeChars(fname);
-			int _ret_val_=Module1.SaveCurrentFile(ptr, (System.UInt32)flags);
+			int res=Module1.SaveCurrentFile(ptr, (System.UInt32)flags);
 			Module1.delete(ptr);
-			return _ret_val_;
+			return res;
         }
         /// <summary>
         /// checks, whether a Macro Entity is the only instance of its kind.
@@ -714,12 +696,7 @@ namespace MegaDotNet
         /// <returns>true = unique</returns>
         public bool IsMacroExclusive(uint id)
 		{
-			int _ret_val_;
-			if (Module1.IsMacroExclusive(id) == 0)
-				{_ret_val_=0;}
-			else
-				{_ret_val_=1;}
-			return _ret_val_!=0;
+			return Module1.IsMacroExclusive(id) != 0;
 		}
 		/// <summary>
 		/// This License Function tests the running Mega Authority object for licensed usability of this Application Addition written to run in Mega.
@@ -746,12 +723,7 @@ namespace MegaDotNet
         /// <returns>true = Mod2D mode</returns>
         public bool IsMod2D()
 		{
-			int _ret_val_;
-			if (Module1.IsMod2D() == 0)
-				{_ret_val_=0;}
-			else
-				{_ret_val_=1;}
-			return _ret_val_!=0;
+			return Module1.IsMod2D() != 0;
 		}
         /// <summary>
         /// Makes the identified sheet the current Sheet.<br/>
@@ -763,12 +735,7 @@ namespace MegaDotNet
         /// <returns>true, if succeeded</returns>
         public bool SetCurrentSheet(uint sid)
 		{
-			int _ret_val_;
-			if (Module1.SetCurrentSheet(sid) == 0)
-				{_ret_val_=0;}
-			else
-				{_ret_val_=1;}
-			return _ret_val_!=0;
+			return Module1.SetCurrentSheet(sid) != 0;
 		}
         /// <summary>
         /// checks whether Mega actually is in Sheet mode, and sets a flag so that Mega will not close the
@@ -778,12 +745,7 @@ namespace MegaDotNet
         /// <returns>true if we are in Sheetmode</returns>
         public bool SetSheetAllowed()
 		{
-			int _ret_val_;
-			if (Module1.SetSheetAllowed() == 0)
-				{_ret_val_=0;}
-			else
-				{_ret_val_=1;}
-			return _ret_val_!=0;
+			return Module1.SetSheetAllowed() != 0;
 		}
         /// <summary>
         /// checks whether selection status has changed since the last call of the same function,
@@ -808,12 +770,7 @@ namespace MegaDotNet
         /// <returns>true = MultiWindow mode on</returns>
         public bool GetModMultiWindw()
 		{
-			int _ret_val_;
-			if (Module1.GetModMultiWindw() == 0)
-				{_ret_val_=0;}
-			else
-				{_ret_val_=1;}
-			return _ret_val_!=0;
+			return Module1.GetModMultiWindw() != 0;
 		}
         /// <summary>
         /// It starts the command CA with the given parameters. In contrast to MegaCMD() the function
@@ -853,15 +810,11 @@ namespace MegaDotNet
     	public unsafe bool SetCurrentFile(string fname)
 		{
 			char* ptr = Module1.StringToNativeChars(fname);
-			int _ret_val_;
 			// The buffer is released after the result is evaluated, on both the success and
 			// failure paths.
-			if (Module1.SetCurrentFile(ptr) == 0)
-				{_ret_val_=0;}
-			else
-				{_ret_val_=1;}
+			bool res = Module1.SetCurrentFile(ptr) != 0;
 			Module1.delete(ptr);
-			return _ret_val_!=0;
+			return res;
 		}
         /// <summary>
         /// determines whether Mega is in model sheet.
@@ -869,12 +822,7 @@ namespace MegaDotNet
         /// <returns>true = Modelsheet mode</returns>
         public bool IsModelSheetActive()
 		{
-			int _ret_val_;
-			if (Module1.IsModelSheetActive() == 0)
-				{_ret_val_=0;}
-			else
-				{_ret_val_=1;}
-			return _ret_val_!=0;
+			return Module1.IsModelSheetActive() != 0;
 		}
         /// <summary>
         /// is required to give Mega the CPU power necessary to "do things" with the database.
@@ -899,13 +847,8 @@ namespace MegaDotNet
         /// <returns>true if Function is available</returns>
         public bool FuncAvail(uint num, uint flags)
 		{
-			int _ret_val_;
 			// Any non-zero native result counts as available.
-			if (Module1.FuncAvail(num, flags) == 0u)
-				{_ret_val_=0;}
-			else
-				{_ret_val_=1;}
-			return _ret_val_!=0;
+			return Module1.FuncAvail(num, flags) != 0;
 		}
         /// <summary>
         /// The flags for this command are documented in CMegaMacro::Flags. <paramref name="id"/> must identify
@@ -915,9 +858,9 @@ namespace MegaDotNet
         public unsafe uint ExChangeMacro(uint id, ExchangeMacroFlags flags, string fname)
 		{
 			char* ptr = Module1.StringToNativeChars(fname);
-			uint _ret_val_=Module1.ExChangeMacro(id, (System.UInt32)flags, ptr);
+			uint res=Module1.ExChangeMacro(id, (System.UInt32)flags, ptr);
 			Module1.delete(ptr);
-			return _ret_val_;
+			return res;
         }
         /// <summary>
         /// clears the status line.
@@ -931,14 +874,14 @@ namespace MegaDotNet
         /// </summary>
         public unsafe ushort MakeApplID(string name)
 		{
-			ushort _ret_val_;
+			ushort res;
 			char* ptr = Module1.StringToNativeChars(name);
-			_ret_val_=Module1.MakeApplID(ptr);
+			res=Module1.MakeApplID(ptr);
 			Module1.delete(ptr);
 			// The new ApplID is also stored on the loaded DLL object, so m_dll must be set before
 			// this is called. Otherwise m_dll_var is null and this line throws.
-			m_dll_var.m_usApplID = _ret_val_;
-			return _ret_val_;
+			m_dll_var.m_usApplID = res;
+			return res;
         }
         /// <summary>
         /// sets Mega's active Interface Release version to <paramref name="release"/>, allowing the creation
@@ -1131,12 +1074,7 @@ namespace MegaDotNet
         /// <returns>true = 2D mode</returns>
   		public bool GetMod2D()
 		{
-			int _ret_val_;
-			if (Module1.GetMod2D() == 0)
-				{_ret_val_=0;}
-			else
-				{_ret_val_=1;}
-			return _ret_val_!=0;
+			return Module1.GetMod2D() != 0;
 		}
   		public void Set0Ucs()
 		{
@@ -1174,13 +1112,8 @@ namespace MegaDotNet
         /// <returns>true, if OK</returns>
         public bool EnableFtree(bool fEnable)
 		{
-			int _ret_val_;
 			// The flag is passed as 1 or 0. Any non-zero result counts as success.
-			if (Module1.EnableFtree((System.UInt32)(fEnable ? 1 : 0)) == 0)
-				{_ret_val_=0;}
-			else
-				{_ret_val_=1;}
-			return _ret_val_!=0;
+			return Module1.EnableFtree((System.UInt32)(fEnable ? 1 : 0)) != 0;
 		}
         /// <summary>
         /// load a materiallibrary. After the Library has been loaded you have to run DoMaterialDlg, if you
@@ -1229,12 +1162,7 @@ namespace MegaDotNet
         /// <returns>true, if succeded</returns>
         public bool BlockAttach(uint eId, uint bId)
 		{
-			int _ret_val_;
-			if (Module1.BlockAttach(eId, bId) == 0)
-				{_ret_val_=0;}
-			else
-				{_ret_val_=1;}
-			return _ret_val_!=0;
+			return Module1.BlockAttach(eId, bId) != 0;
 		}
         /// <summary>
         /// detaches booling of two objects previously attached.
@@ -1271,13 +1199,9 @@ namespace MegaDotNet
  		public unsafe bool SetWorkingSheet(string name)
 		{
 			char* ptr = Module1.StringToNativeChars(name);
-			int _ret_val_;
-			if (Module1.SetWorkingSheet(ptr) == 0)
-				{_ret_val_=0;}
-			else
-				{_ret_val_=1;}
+			bool res = Module1.SetWorkingSheet(ptr) != 0;
 			Module1.delete(ptr);
-			return _ret_val_!=0;
+			return res;
 		}
         /// <summary>
         /// returns a CMegaObj3D with the specified multi attachment.
@@ -1368,13 +1292,9 @@ namespace MegaDotNet
 			char* ptr = Module1.StringToNativeChars(name);
 			// The result is read before the buffer is released, so the native call never sees a
 			// freed pointer.
-			int _ret_val_;
-			if (Module1.SetWorkingSheetFlags(ptr, (int)flags) == 0)
-				{_ret_val_=0;}
-			else
-				{_ret_val_=1;}
+			bool res = Module1.SetWorkingSheetFlags(ptr, (int)flags) != 0;
 			Module1.delete(ptr);
-			return _ret_val_!=0;
+			return res;
 		}
         /// <summary>
         /// Sets working view flags.
@@ -1383,13 +1303,9 @@ namespace MegaDotNet
         public unsafe bool SetWorkingViewFlags(string name, WorkViewFlags flags)
 		{
 			char* ptr = Module1.StringToNativeChars(name);
-			int _ret_val_;
-			if (Module1.SetWorkingViewFlags(ptr, (int)flags) == 0)
-				{_ret_val_=0;}
-			else
-				{_ret_val_=1;}
+			bool res = Module1.SetWorkingViewFlags(ptr, (int)flags) != 0;
 			Module1.delete(ptr);
-			return _ret_val_!=0;
+			return res;
 		}
         /// <summary>
         /// Removes working sheet.
@@ -1398,13 +1314,9 @@ namespace MegaDotNet
         public unsafe bool RemoveWorkingSheet(string name)
 		{
 			char* ptr = Module1.StringToNativeChars(name);
-			int _ret_val_;
-			if (Module1.RemoveWorkingSheet(ptr) == 0)
-				{_ret_val_=0;}
-			else
-				{_ret_val_=1;}
+			bool res = Module1.RemoveWorkingSheet(ptr) != 0;
 			Module1.delete(ptr);
-			return _ret_val_!=0;
+			return res;
 		}
     }
 }
