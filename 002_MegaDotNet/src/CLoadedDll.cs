@@ -44,7 +44,7 @@ internal class CLoadedDll
         environment.MegaCAD_IF = Module1.GetInterfaceIF();
         environment.MegaCAD_ptr = Module1.GetInterfacePtr();
         environment.dll = this;
-        bool flag = true;
+        bool loaded = true;
         Assembly assembly = this.LoadTheDll(this.m_strName);
         this.m_extension = assembly;
         if (assembly == null)
@@ -55,8 +55,7 @@ internal class CLoadedDll
         {
             // The entry class must be named exactly "<namespace>.MegaInvoke" in the loaded
             // assembly.
-            string[] textArray1 = new string[] { this.m_strNameSpace, ".", "MegaInvoke" };
-            Type type = this.m_extension.GetType(string.Concat(textArray1));
+            Type type = this.m_extension.GetType(this.m_strNameSpace + ".MegaInvoke");
             if (type == null)
             {
                 throw new Exception(string.Format("Could not find class <MegaInvoke> in namespace <{0}>", this.m_strNameSpace));
@@ -69,33 +68,30 @@ internal class CLoadedDll
             }
             // Only a constructor whose single parameter is declared as object will match; a
             // constructor taking a more specific type is not found.
-            Type[] typeArray1 = new Type[] { new object().GetType() };
-            ConstructorInfo constructor = type.GetConstructor(typeArray1);
+            ConstructorInfo constructor = type.GetConstructor(new Type[] { typeof(object) });
             if (constructor == null)
             {
                 throw new Exception("Could not find constructor in class <MegaInvoke> with one argument of type <object>");
             }
-            object[] objArray1 = new object[] { environment };
-            this.m_oInterface = constructor.Invoke(objArray1);
+            this.m_oInterface = constructor.Invoke(new object[] { environment });
         }
         catch (Exception exception)
         {
             // Every lookup or constructor failure is shown to the user and turned into a false
             // return rather than thrown.
             MessageBox.Show(string.Format("Loading <{0}> failed: {1}", this.m_strName, exception.Message));
-            flag = false;
+            loaded = false;
         }
-        return flag;
+        return loaded;
     }
 
     internal short InvokeMegaMain()
     {
         try
         {
-            object[] objArray1 = new object[] { this.m_strName, this.m_strParameters };
             // MegaMain receives the file name and the parameter string as its two arguments. An
             // exception thrown inside it arrives wrapped, so its InnerException is shown as well.
-            this.m_infoMethodMegaMain.Invoke(this.m_oInterface, objArray1);
+            this.m_infoMethodMegaMain.Invoke(this.m_oInterface, new object[] { this.m_strName, this.m_strParameters });
         }
         catch (Exception exception)
         {

@@ -32,23 +32,22 @@ internal class CLoadedDllManager
 
     internal CLoadedDll AddIfNotThere(string strName, string strNameSpace, string strParameters)
     {
-        CLoadedDll current = this.Find(strName);
-        if (current != null)
+        CLoadedDll existing = this.Find(strName);
+        if (existing != null)
         {
             // For an add-in that is already loaded, the parameters and namespace are refreshed but
             // the assembly is not loaded again.
-            current.m_strParameters = strParameters;
-            current.m_strNameSpace = strNameSpace;
-            return current;
+            existing.m_strParameters = strParameters;
+            existing.m_strNameSpace = strNameSpace;
+            return existing;
         }
-        CLoadedDll current2 = new CLoadedDll(strName, strParameters, strNameSpace);
-        if (!current2.LoadDll())
+        CLoadedDll dll = new CLoadedDll(strName, strParameters, strNameSpace);
+        if (!dll.LoadDll())
         {
-            // current is null here, so a failed load returns null and is never added to the list.
-            return current;
+            return null;
         }
-        this.m_lstDlls.Add(current2);
-        return current2;
+        this.m_lstDlls.Add(dll);
+        return dll;
     }
 
     internal void Fire_NF_EXIT()
@@ -203,15 +202,15 @@ internal class CLoadedDllManager
         {
             foreach (CLoadedDll current in list)
             {
-                CMegaInterface interface2 = current.m_iMega;
-                if (interface2 != null)
+                CMegaInterface mega = current.m_iMega;
+                if (mega != null)
                 {
                     CMegaEntity entity = para.m_ent;
                     // Only the add-in whose application ID equals the entity's application data
                     // id (its owner) receives this event; a null entity reaches no add-in.
                     if ((entity != null) && (entity.appl.id == current.m_usApplID))
                     {
-                        interface2.Fire_NF_AskWholeMac(para);
+                        mega.Fire_NF_AskWholeMac(para);
                     }
                 }
             }
@@ -225,14 +224,14 @@ internal class CLoadedDllManager
         {
             foreach (CLoadedDll current in list)
             {
-                CMegaInterface interface2 = current.m_iMega;
-                if (interface2 != null)
+                CMegaInterface mega = current.m_iMega;
+                if (mega != null)
                 {
                     // Zero broadcasts the event to every add-in; any other value targets the
                     // add-in with that application ID.
                     if ((usJustForThisDLL == 0) || (usJustForThisDLL == current.m_usApplID))
                     {
-                        interface2.Fire_NF_CopyEnt(para);
+                        mega.Fire_NF_CopyEnt(para);
                     }
                 }
             }
@@ -245,12 +244,12 @@ internal class CLoadedDllManager
         {
             foreach (CLoadedDll current in this.m_lstDlls)
             {
-                CMegaInterface interface2 = current.m_iMega;
-                if (interface2 != null)
+                CMegaInterface mega = current.m_iMega;
+                if (mega != null)
                 {
                     if ((usJustForThisDLL == 0) || (usJustForThisDLL == current.m_usApplID))
                     {
-                        interface2.Fire_NF_DelEnt(para);
+                        mega.Fire_NF_DelEnt(para);
                     }
                 }
             }
@@ -263,12 +262,12 @@ internal class CLoadedDllManager
         {
             foreach (CLoadedDll current in this.m_lstDlls)
             {
-                CMegaInterface interface2 = current.m_iMega;
-                if (interface2 != null)
+                CMegaInterface mega = current.m_iMega;
+                if (mega != null)
                 {
                     if ((usJustForThisDLL == 0) || (usJustForThisDLL == current.m_usApplID))
                     {
-                        interface2.Fire_NF_SelEnt(para);
+                        mega.Fire_NF_SelEnt(para);
                     }
                 }
             }
