@@ -455,14 +455,14 @@ namespace MegaDotNet
 		{
 			unsafe
 			{
-				char* ptr;
+				char* ptr2;
 				// Both strings are converted before the call and both buffers are released after
 				// it. Each StringToNativeChars result needs its own delete.
-				char* ptr2 = Module1.StringToNativeChars(str1);
-				ptr = Module1.StringToNativeChars(str2);
-				Module1.MouseHelp(ptr2, ptr, inv);
+				char* ptr1 = Module1.StringToNativeChars(str1);
+				ptr2 = Module1.StringToNativeChars(str2);
+				Module1.MouseHelp(ptr1, ptr2, inv);
+				Module1.delete(ptr1);
 				Module1.delete(ptr2);
-				Module1.delete(ptr);
 			}
         }
         /// <summary>
@@ -634,17 +634,17 @@ namespace MegaDotNet
 		{
 			unsafe
 			{
-				char* ptr;
-				char* ptr2 = Module1.StringToNativeChars(strFmt);
+				char* ptrOut;
+				char* ptrFmt = Module1.StringToNativeChars(strFmt);
 				// A null output name is passed as a null pointer instead of a converted string.
 				if (!(strOut == null)){
-					ptr = Module1.StringToNativeChars(strOut);
+					ptrOut = Module1.StringToNativeChars(strOut);
 				}else{
-					ptr = null;
+					ptrOut = null;
 				}
-				short res=Module1.PartList(ptr2, ptr, (byte)flags);
-				Module1.delete(ptr2);
-				Module1.delete(ptr);
+				short res=Module1.PartList(ptrFmt, ptrOut, (byte)flags);
+				Module1.delete(ptrFmt);
+				Module1.delete(ptrOut);
 				return res;
 			}
         }
