@@ -2131,9 +2131,9 @@ internal partial class Module1
 			// The decrement happens before the app-domain exit callbacks run. The step after them
 			// runs only when this was the last count, and it stays skipped if the count is still
 			// above zero.
-			bool flag = Interlocked.Decrement(ref DomainCount) == 0;
+			bool lastDomain = Interlocked.Decrement(ref DomainCount) == 0;
 			UninitializeAppDomain();
-			if (flag)
+			if (lastDomain)
 			{
 				UninitializeInDefaultDomain();
 			}
@@ -2147,9 +2147,9 @@ internal partial class Module1
 	{
 		try
 		{
-			bool flag = Interlocked.Decrement(ref DomainCount) == 0;
+			bool lastDomain = Interlocked.Decrement(ref DomainCount) == 0;
 			UninitializeAppDomain();
-			if (flag)
+			if (lastDomain)
 			{
 				UninitializeInDefaultDomain();
 			}
