@@ -81,13 +81,13 @@ namespace MCFctParser
             }
 
             char[] trims = new char[] { '\0', '\t', '\n' };
+            // Die Zeile wird einmal in Woerter zerlegt; Tabs und Zeilenenden gehoeren zu keinem Wort
+            MatchCollection words = Regex.Matches(singleline, @"\w+");
             foreach(string s in header.FunctionNames)
             {
                 string fkt = s.TrimEnd(trims);
-                string line = singleline.TrimStart(trims);
-                line = line.TrimEnd(trims);
                 // Jeder Aufruf zaehlt, aber nur wo der Name als ganzes Wort steht
-                foreach(Match m in Regex.Matches(line, @"\w+"))
+                foreach(Match m in words)
                 {
                     if (m.Value == fkt)
                     {
